@@ -241,11 +241,10 @@ namespace MT2503
                     // replaces the array with a new one.
                     System.Array.Clear(bytePortName, 0, bytePortName.Length);
                     bytePortName = encoding.GetBytes(strCOMList[i].ToString());
-                    // Takes the characters after the first three of the port name as the port
-                    // number, so "COM12" gives "12" and ComPort is built for port 12. A name that
-                    // is not three letters followed by digits makes Convert.ToInt32 throw here,
-                    // and nothing in this method catches that.
-                    strCOMNumber = encoding.GetString(bytePortName, 3, strCOMList[i].ToString().Length - 3);
+                    // Takes the trailing digits of the port name as the port number, so "COM12"
+                    // gives "12" and "/dev/ttyUSB1" gives "1". A name that ends in no digit
+                    // makes Convert.ToInt32 throw here, and nothing in this method catches that.
+                    strCOMNumber = System.Text.RegularExpressions.Regex.Match(strCOMList[i].ToString(), "[0-9]+$").Value;
 
                     #region "Instance For Port"
                     // The port number parsed from the name is what the ComPort instance is opened

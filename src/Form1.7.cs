@@ -16,11 +16,6 @@ namespace MT2503
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Line terminators appended when a sent command is echoed to the log.
-        /// </summary>
-        private static string s_CarriageReturn = "\x0d";
-        private static string s_LineFeed = "\x0a";
-        /// <summary>
         /// Ports are picked by index in the command methods. The index passed in must be a valid
         /// index into this array.
         /// </summary>
