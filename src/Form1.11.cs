@@ -159,6 +159,13 @@ namespace MT2503
 
         static byte[] byteArrayTimer = new byte[256];
 
+        // GNSS records filled by parseGNSS, one of each for the form's life; DestroyForm frees them.
+        GNSS_RMC* g_pGnssRmc = (GNSS_RMC*)GnssAlloc(sizeof(GNSS_RMC));
+        GNSS_GGA* g_pGnssGga = (GNSS_GGA*)GnssAlloc(sizeof(GNSS_GGA));
+        GPS_GLONASS_BEIDOU_GSA* g_pGnssGsa = (GPS_GLONASS_BEIDOU_GSA*)GnssAlloc(sizeof(GPS_GLONASS_BEIDOU_GSA));
+        GPS_GLONASS_BEIDOU_GSV* g_pGnssGsv = GnssAllocGsv();
+        MT2503_CFG* g_pMt2503Cfg = (MT2503_CFG*)GnssAlloc(sizeof(MT2503_CFG));
+
         // timer to select func
         DateTime DateTimeTimerSelFunc;
 

@@ -71,7 +71,7 @@ namespace MT2503
                     }
                     else if (uiRemain > (305 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (303 * 24 * 3600);
+                        uiRemain = uiRemain - (304 * 24 * 3600);
                         uiMon = 11;
                     }
                     else if (uiRemain > (274 * 24 * 3600))
@@ -116,12 +116,13 @@ namespace MT2503
                     }
                     else if (uiRemain > (31 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (31 * 24 * 3600);
+                        uiRemain = uiRemain - (30 * 24 * 3600);
                         uiMon = 2;
                     }
                     else if (uiRemain > (0 * 24 * 3600))
                     {
                         uiMon = 1;
+                        uiRemain = uiRemain + (1 * 24 * 3600);
                     }
                 }
                 else
@@ -129,7 +130,7 @@ namespace MT2503
                     // normal year
                     if (uiRemain > (334 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (334 * 24 * 3600);
+                        uiRemain = uiRemain - (333 * 24 * 3600);
                         uiMon = 12;
                     }
                     else if (uiRemain > (304 * 24 * 3600))
@@ -139,52 +140,53 @@ namespace MT2503
                     }
                     else if (uiRemain > (273 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (273 * 24 * 3600);
+                        uiRemain = uiRemain - (272 * 24 * 3600);
                         uiMon = 10;
                     }
                     else if (uiRemain > (243 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (243 * 24 * 3600);
+                        uiRemain = uiRemain - (242 * 24 * 3600);
                         uiMon = 9;
                     }
                     else if (uiRemain > (212 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (212 * 24 * 3600);
+                        uiRemain = uiRemain - (211 * 24 * 3600);
                         uiMon = 8;
                     }
                     else if (uiRemain > (181 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (181 * 24 * 3600);
+                        uiRemain = uiRemain - (180 * 24 * 3600);
                         uiMon = 7;
                     }
                     else if (uiRemain > (151 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (151 * 24 * 3600);
+                        uiRemain = uiRemain - (150 * 24 * 3600);
                         uiMon = 6;
                     }
                     else if (uiRemain > (120 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (120 * 24 * 3600);
+                        uiRemain = uiRemain - (119 * 24 * 3600);
                         uiMon = 5;
                     }
                     else if (uiRemain > (90 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (90 * 24 * 3600);
+                        uiRemain = uiRemain - (89 * 24 * 3600);
                         uiMon = 4;
                     }
                     else if (uiRemain > (59 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (59 * 24 * 3600);
+                        uiRemain = uiRemain - (58 * 24 * 3600);
                         uiMon = 3;
                     }
                     else if (uiRemain > (31 * 24 * 3600))
                     {
-                        uiRemain = uiRemain - (31 * 24 * 3600);
+                        uiRemain = uiRemain - (30 * 24 * 3600);
                         uiMon = 2;
                     }
                     else if (uiRemain > (0 * 24 * 3600))
                     {
                         uiMon = 1;
+                        uiRemain = uiRemain + (1 * 24 * 3600);
                     }
                 }
 
@@ -239,7 +241,7 @@ namespace MT2503
                                 {
                                     if (uiCurrDay == 0)
                                     {
-                                        uiCurrDay = 30;
+                                        uiCurrDay = 31;
                                         uiMonth = 12;
                                         uiYear = uiYear - 1;
                                     }
@@ -461,7 +463,7 @@ namespace MT2503
                                     }
                                 case 7:
                                     {
-                                        if (uiCurrDay > 30)
+                                        if (uiCurrDay > 31)
                                         {
                                             uiCurrDay = 1;
                                             uiMonth = uiMonth + 1;
@@ -470,7 +472,7 @@ namespace MT2503
                                     }
                                 case 8:
                                     {
-                                        if (uiCurrDay > 31)
+                                        if (uiCurrDay > 30)
                                         {
                                             uiCurrDay = 1;
                                             uiMonth = uiMonth + 1;
@@ -479,7 +481,7 @@ namespace MT2503
                                     }
                                 case 9:
                                     {
-                                        if (uiCurrDay > 30)
+                                        if (uiCurrDay > 31)
                                         {
                                             uiCurrDay = 1;
                                             uiMonth = uiMonth + 1;
@@ -488,7 +490,7 @@ namespace MT2503
                                     }
                                 case 10:
                                     {
-                                        if (uiCurrDay > 31)
+                                        if (uiCurrDay > 30)
                                         {
                                             uiCurrDay = 1;
                                             uiMonth = uiMonth + 1;
@@ -497,7 +499,7 @@ namespace MT2503
                                     }
                                 case 11:
                                     {
-                                        if (uiCurrDay > 30)
+                                        if (uiCurrDay > 31)
                                         {
                                             uiCurrDay = 1;
                                             uiMonth = 1;
