@@ -162,10 +162,10 @@ class Module:
             self.bt_on = False
             self.pending = [p for p in self.pending if "+EBT" not in p[1]]
             return OK
-        if not self.bt_on:
-            return ERROR
         if u == "AT+EBTADDR?":
             return "\r\n+EBTADDR:%s\r\n" % self.cfg["bt_address"] + OK
+        if not self.bt_on:
+            return ERROR
         if u == "AT+EBTNAME?":
             return "\r\n+EBTNAME:%s\r\n" % self.bt_name + OK
         if u.startswith("AT+EBTNAME="):
