@@ -98,7 +98,14 @@ namespace MT2503.Tests
         public bool Said(string text) { lock (output) return output.Any(l => l.Contains(text)); }
 
         /// <summary>Asks the stand-in for an unasked report: ring, pair, profile, disc.</summary>
-        public void Report(string line) { File.AppendAllText(Control, line + "\n"); }
+        public void Report(string line)
+        {
+            using (FileStream fifo = new FileStream(Control, FileMode.Open, FileAccess.Write))
+            {
+                byte[] data = System.Text.Encoding.ASCII.GetBytes(line + "\n");
+                fifo.Write(data, 0, data.Length);
+            }
+        }
 
         public static bool Wait(Func<bool> done, int ms)
         {
