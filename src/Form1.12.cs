@@ -331,13 +331,15 @@ namespace MT2503
                 return;
             }
             tbGpsStatus.Text = "Active";
+            // Longitude on the first line and latitude on the second, as the page's labels stand.
             tbGpsCoordinate.Text =
-                pRmc->RMC_latitude_dd + "° " + pRmc->RMC_latitude_mm + "' " + pRmc->RMC_latitude_ss.ToString("F2", ci) + "\" " + pRmc->RMC_latitude_ns + s_CarriageReturn + s_LineFeed +
-                pRmc->RMC_longitude_dd + "° " + pRmc->RMC_longitude_mm + "' " + pRmc->RMC_longitude_ss.ToString("F2", ci) + "\" " + pRmc->RMC_longitude_ew;
+                pRmc->RMC_longitude_dd + "° " + pRmc->RMC_longitude_mm + "' " + pRmc->RMC_longitude_ss.ToString("F2", ci) + "\" " + pRmc->RMC_longitude_ew + s_CarriageReturn + s_LineFeed +
+                pRmc->RMC_latitude_dd + "° " + pRmc->RMC_latitude_mm + "' " + pRmc->RMC_latitude_ss.ToString("F2", ci) + "\" " + pRmc->RMC_latitude_ns;
             tbGpsAltitude.Text = g_pGnssGga->Altitude.ToString("F1", ci);
             // RMC gives knots; the page shows miles per hour.
             tbGpsSpeed.Text = (pRmc->RMC_speed_knots * 1.150779f).ToString("F1", ci);
-            tbGpsSatellites.Text = g_pGnssGga->Satellites_Used + " / " + (g_pGnssGsv->Total_GPGSV_Staurate + g_pGnssGsv->Total_GLGSV_Staurate + g_pGnssGsv->Total_BDGSV_Staurate);
+            // In view on the first line, in use on the second, beside their labels.
+            tbGpsSatellites.Text = (g_pGnssGsv->Total_GPGSV_Staurate + g_pGnssGsv->Total_GLGSV_Staurate + g_pGnssGsv->Total_BDGSV_Staurate) + s_CarriageReturn + s_LineFeed + g_pGnssGga->Satellites_Used;
             tbGpsFixMode.Text = g_pGnssGsa->Mode_L == '3' ? "3D" : (g_pGnssGsa->Mode_L == '2' ? "2D" : "No Fix");
             tbGpsUtcDate.Text = pRmc->RMC_yy_BaseZone + "/" + pRmc->RMC_mm_BaseZone.ToString("D2") + "/" + pRmc->RMC_dd_BaseZone.ToString("D2");
             tbGpsUtcTime.Text = pRmc->RMC_hh_BaseZone.ToString("D2") + ":" + pRmc->RMC_min_BaseZone.ToString("D2") + ":" + pRmc->RMC_sec_BaseZone.ToString("D2");

@@ -73,11 +73,10 @@ namespace MT2503.Tests
                 using (Driver d = GpsOn())
                 {
                     string coordinate = d.Text("tbGpsCoordinate");
-                    Assert.StartsWith("25° 3' 4.28\" N", coordinate);
-                    Assert.Contains("121° 31' 27.19\" W", coordinate);
+                    Assert.Equal("121° 31' 27.19\" W\r\n25° 3' 4.28\" N", coordinate);
                     Assert.Equal("48.6", d.Text("tbGpsAltitude"));
                     Assert.Equal("11.5", d.Text("tbGpsSpeed"));
-                    Assert.Equal("9 / 6", d.Text("tbGpsSatellites"));
+                    Assert.Equal("6\r\n9", d.Text("tbGpsSatellites"));
                     Assert.Equal("3D", d.Text("tbGpsFixMode"));
                     Assert.Equal("2026/12/14", d.Text("tbGpsUtcDate"));
                     Assert.Equal("02:15:30", d.Text("tbGpsUtcTime"));
