@@ -267,7 +267,8 @@ def main():
         cfg = json.load(f)
     nmea_path = os.path.join(os.path.dirname(os.path.abspath(a.settings)), cfg["nmea"])
     with open(nmea_path) as f:
-        nmea = [b.strip().replace("\n", "\r\n") + "\r\n" for b in f.read().split("\n\n") if b.strip()]
+        text = "\n".join(l for l in f.read().split("\n") if not l.startswith("#"))
+        nmea = [b.strip().replace("\n", "\r\n") + "\r\n" for b in text.split("\n\n") if b.strip()]
     link = a.link or free_link()
 
     master, slave = os.openpty()
