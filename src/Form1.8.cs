@@ -618,6 +618,7 @@ namespace MT2503
                 Switch_TpCallDial(1, -1, false);
                 Switch_TpCallDialWait(1, -1, false);
                 Switch_TpMessage(1, -1, false);
+                tcGSM.SelectedTab = tpCall;
                 Switch_TpAnswer(0, -1, false);
 
 

@@ -150,7 +150,7 @@ namespace MT2503.Tests
         }
 
         [Fact]
-        public void RingShowsTheAnswerPageAndAnswerRestores()
+        public void RingShowsTheAnswerPageAndAnswerAndHangUpRestore()
         {
             Ui.Run(() =>
             {
@@ -161,16 +161,33 @@ namespace MT2503.Tests
                     TabPage answer = d.Get<TabPage>("tpAnswer");
                     Assert.DoesNotContain(answer, gsm.TabPages.Cast<TabPage>());
 
-                    d.Module.Report("ring");
-                    Assert.True(d.Wait(() => gsm.SelectedTab == answer));
-                    Assert.False(d.Get<TreeView>("SerialTreeView").Enabled);
-                    Assert.False(d.Get<GroupBox>("gbCallDial").Visible);
-                    Assert.False(d.Get<GroupBox>("gbMsgSend").Visible);
-                    Assert.True(d.Get<Button>("btAnswer").Enabled);
+                    // First call answered, then hung up; the second hung up unanswered.
+                    for (int call = 1; call <= 2; call++)
+                    {
+                        d.Module.Report("ring");
+                        Assert.True(d.Wait(() => gsm.SelectedTab == answer));
+                        Assert.False(d.Get<TreeView>("SerialTreeView").Enabled);
+                        Assert.False(d.Get<GroupBox>("gbCallDial").Visible);
+                        Assert.False(d.Get<GroupBox>("gbMsgSend").Visible);
+                        Assert.True(d.Get<Button>("btAnswer").Enabled);
 
-                    d.Click("btAnswer_Click");
-                    Assert.True(d.Get<TreeView>("SerialTreeView").Enabled);
-                    Assert.True(d.Wait(() => d.Module.Said("Answer")));
+                        if (call == 1)
+                        {
+                            d.Get<Button>("btAnswer").PerformClick();
+                            Assert.True(d.Get<TreeView>("SerialTreeView").Enabled);
+                            Assert.True(d.Wait(() => d.Module.Said("Answer")));
+                        }
+
+                        // A user's click leaves the focus on the button of the page it removes.
+                        Button hangUp = d.Get<Button>("btAnswerHandUp");
+                        Assert.True(hangUp.Focus());
+                        hangUp.PerformClick();
+                        Assert.True(d.Wait(() => d.Module.Count("Hang up") == call));
+                        Assert.DoesNotContain(answer, gsm.TabPages.Cast<TabPage>());
+                        Assert.Same(d.Get<TabPage>("tpCall"), gsm.SelectedTab);
+                        Assert.True(d.Get<GroupBox>("gbCallDial").Visible);
+                        Assert.True(d.Get<TreeView>("SerialTreeView").Enabled);
+                    }
                 }
             });
         }

@@ -95,7 +95,8 @@ namespace MT2503.Tests
             return "/dev/ttyUSB" + n;
         }
 
-        public bool Said(string text) { lock (output) return output.Any(l => l.Contains(text)); }
+        public bool Said(string text) { return Count(text) > 0; }
+        public int Count(string text) { lock (output) return output.Count(l => l.Contains(text)); }
 
         /// <summary>Asks the stand-in for an unasked report: ring, pair, profile, disc.</summary>
         public void Report(string line)
