@@ -579,7 +579,7 @@ namespace MT2503
             catch (IndexOutOfRangeException)
             {
             }
-            catch (System.NullReferenceException)
+            catch (System.ComponentModel.Win32Exception)
             {
                 MessageBox.Show("Unable to open link that was clicked.");
             }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -87,6 +88,20 @@ namespace MT2503.Tests
                     double[] map = d.Get<string>("s_linkArrayGpsShowMap").Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
                     Assert.Equal(25.051187, map[0], 4);
                     Assert.Equal(-121.524213, map[1], 4);
+
+                    // Show Map where no browser can be started: a message, and the program goes on.
+                    LinkLabel link = d.Get<LinkLabel>("linkGpsShowMap");
+                    string path = Environment.GetEnvironmentVariable("PATH");
+                    Environment.SetEnvironmentVariable("PATH", d.Module.Dir);
+                    try
+                    {
+                        typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                    }
+                    finally { Environment.SetEnvironmentVariable("PATH", path); }
+                    Assert.Contains(": Unable to open link that was clicked.", d.Messages);
+                    d.Get<Control>("tbGpsCoordinate").Text = "";
+                    Assert.True(d.Wait(() => d.Text("tbGpsCoordinate") == coordinate));
                     Assert.Equal("AXN_TEST,0001", d.Text("tbGpsFwVersion"));
                 }
             });
