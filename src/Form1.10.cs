@@ -438,12 +438,12 @@ namespace MT2503
                 sArrayCMD1 = sArray1;
                 if (btBluetoothOpen.Text == "●     OFF")
                 {
-                    CMDs[0] = s_AT + s_EBTPWR + s_Equals + "0" + s_CarriageReturn;
+                    CMDs[0] = s_AT + s_EBTPWR + s_Equals + "1" + s_CarriageReturn;
                 }
                 else if (btBluetoothOpen.Text == "ON      ●")
                 {
                     Cancel_Query_Bluetooth_devices();
-                    CMDs[0] = s_AT + s_EBTPWR + s_Equals + "1" + s_CarriageReturn;
+                    CMDs[0] = s_AT + s_EBTPWR + s_Equals + "0" + s_CarriageReturn;
                 }
                 iStatus = CmdProcess(g_iSerialCurrentNum, 30,
                     CMDs, sArrayCMD1,

@@ -224,7 +224,7 @@ namespace MT2503
 
             try
             {
-                if (pGnssGga->Quality_Indicator == '1')
+                if (pGnssGga->Quality_Indicator == '1' || pGnssGga->Quality_Indicator == '2')
                 {
                     pMt2503Cfg->IsPositioned = 0x01;
                     pMt2503Cfg->PositionLostCount = 0;
@@ -628,7 +628,7 @@ namespace MT2503
                 intIndexOfByteFirst = sInput.IndexOf(s_IndexOfByteFirst);
                 if (intIndexOfByteFirst != -1)
                 {
-                    intIndexOfByteLast = sInput.IndexOf(s_IndexOfByteLast);
+                    intIndexOfByteLast = sInput.IndexOf(s_IndexOfByteLast, intIndexOfByteFirst);
                     if (intIndexOfByteLast != -1)
                     {
                         Array.Clear(sOutArray, 0, sOutArray.Length);
@@ -710,8 +710,8 @@ namespace MT2503
                 {
                     LogFile = new
                     FileStream(DialogArraySaveUserCmdFile[g_iSerialCurrentNum].FileName,
-                            System.IO.FileMode.OpenOrCreate,
-                            System.IO.FileAccess.ReadWrite,
+                            System.IO.FileMode.Append,
+                            System.IO.FileAccess.Write,
                             System.IO.FileShare.ReadWrite);
 
                     LogWriter = new StreamWriter(LogFile, System.Text.Encoding.Default);
@@ -795,8 +795,8 @@ namespace MT2503
                                     do
                                     {
                                         iIndex = -1;
-                                        objectCOM[g_iSerialCurrentNum].Recv(byteArrayInput.Length, ref byteArrayInput);
-                                        sOutAT = Utf8Encoding.GetString(byteArrayInput);
+                                        int iRecv = objectCOM[g_iSerialCurrentNum].Recv(byteArrayInput.Length, ref byteArrayInput);
+                                        sOutAT = sOutAT + Utf8Encoding.GetString(byteArrayInput, 0, iRecv);
                                         if (iSendDataTimes++ == iDelayTimesMax)
                                         {
                                             break;

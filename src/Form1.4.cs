@@ -78,7 +78,7 @@ namespace MT2503
                 // 
                 this.tbNetworkRssi = new System.Windows.Forms.TextBox();
                 this.tbNetworkRssi.Location = new System.Drawing.Point(340, 18);
-                this.tbNetworkRssi.Name = ctrlName_tbArrayNetworkCellId;
+                this.tbNetworkRssi.Name = ctrlName_tbArrayNetworkRssi;
                 this.tbNetworkRssi.ReadOnly = true;
                 this.tbNetworkRssi.Size = new System.Drawing.Size(70, 22);
                 this.tbNetworkRssi.TabIndex = 5;
@@ -268,6 +268,7 @@ namespace MT2503
             string ctrlName_btArrayCall0 = "btArrayCall0_";
             string ctrlName_btArrayCallStar = "btArrayCallStar_";
             string ctrlName_btArrayCallSharp = "btArrayCallSharp_";
+            string ctrlName_btArrayCallDial = "btArrayCallDial_";
             string ctrlName_tbArrayCallRecentContact = "tbArrayCallRecentContact_";
             string ctrlName_pbArrayCallRemote = "pbArrayCallRemote_";
             string ctrlName_btArrayCallHandUp = "btArrayCallHandUp_";
@@ -478,7 +479,7 @@ namespace MT2503
                 // btCallDial
                 this.btCallDial = new System.Windows.Forms.Button();
                 this.btCallDial.Location = new System.Drawing.Point(181, 29);
-                this.btCallDial.Name = ctrlName_gbArrayCallDial;
+                this.btCallDial.Name = ctrlName_btArrayCallDial;
                 // A square 38 by 38 button placed right of the number box (7 + 168 = 175, then
                 // 181) and aligned with it.
                 this.btCallDial.Size = new System.Drawing.Size(38, 38);

@@ -902,12 +902,10 @@ namespace MT2503
                             UTF8Encoding utf8 = new UTF8Encoding();
                             do
                             {
-                                objectCOM[iIdx].Recv(s_Buff.Length, ref s_Buff);
-                                // The whole 1024-byte buffer is decoded, not just the bytes
-                                // received, so the string can carry trailing NUL characters. Byte
-                                // offsets match string offsets only while the reply is single-byte
-                                // text.
-                                s_Recv = utf8.GetString(s_Buff);
+                                int iRecv = objectCOM[iIdx].Recv(s_Buff.Length, ref s_Buff);
+                                // Each read is added to the text of the earlier ones, so a reply
+                                // that arrives in more than one read is kept whole.
+                                s_Recv = s_Recv + utf8.GetString(s_Buff, 0, iRecv);
                                 iIndexOfTerm = s_Recv.IndexOf(s_ArrayTerm[iIdx2]);
                                 // iTimeoutCount bounds the number of Recv calls, not a time. With
                                 // iTimeoutCount = 5, the loop reads at most 6 times: the check
@@ -922,7 +920,7 @@ namespace MT2503
                             tbCmdLog.AppendText(s_Recv);
                             
                             //**********************************************************
-                            if (iIndexOfTerm == -1 || iTimeoutCtl == iTimeoutCount)
+                            if (iIndexOfTerm == -1)
                             {
                                 break;
                             }
@@ -947,12 +945,11 @@ namespace MT2503
                                     // and the next command still runs.
                                     if (iIndexOfByteLast != -1)
                                     {
-                                        // The substring is cut from the raw bytes using string
-                                        // indices. For example, if the start marker "+CSQ: "
-                                        // (length 6) is at index 2 and the last end marker is at
-                                        // index 14, the box gets the bytes from 8 up to 14, which
-                                        // is 6 bytes.
-                                        tb_ArrayRecv[iIdx2].Text = utf8.GetString(s_Buff, iIndexOfByteFirst + s_ArrayIndexOfByteFirst[iIdx2].Length, iIndexOfByteLast - (iIndexOfByteFirst + s_ArrayIndexOfByteFirst[iIdx2].Length));
+                                        // The substring is cut from the whole reply. For example,
+                                        // if the start marker "+CSQ: " (length 6) is at index 2
+                                        // and the last end marker is at index 14, the box gets the
+                                        // characters from 8 up to 14, which is 6 characters.
+                                        tb_ArrayRecv[iIdx2].Text = s_Recv.Substring(iIndexOfByteFirst + s_ArrayIndexOfByteFirst[iIdx2].Length, iIndexOfByteLast - (iIndexOfByteFirst + s_ArrayIndexOfByteFirst[iIdx2].Length));
                                         // On the last command the method returns here. If the
                                         // markers were not found on that command, the loop ends
                                         // and the method returns through the fallback at the end.
@@ -1025,18 +1022,23 @@ namespace MT2503
                             // Unlike CmdProcess, the command itself is logged here with CR LF
                             // appended, and the reply is never written to the log.
                             tbCmdLog.AppendText(s_ArraySend[iIdx2] + s_CarriageReturn + s_LineFeed);
-                            int ilength = 0;
+                            int ilength = 0, iRecvTotal = 0;
+                            byte[] s_Chunk = new byte[s_Buff.Length];
                             while (true)
                             {
-                                objectCOM[iIdx].Recv(s_Buff.Length, ref s_Buff);
+                                // Each read is added after the bytes of the earlier ones, so a
+                                // reply that arrives in more than one read is kept whole.
+                                int iRecv = objectCOM[iIdx].Recv(s_Buff.Length - iRecvTotal, ref s_Chunk);
+                                Array.Copy(s_Chunk, 0, s_Buff, iRecvTotal, iRecv);
+                                iRecvTotal += iRecv;
                                 // ilength stops at the first byte of the end sequence. It equals
-                                // the buffer length when that sequence was not found in this read.
+                                // the buffer length when that sequence was not found so far.
                                 for (ilength = 0; ilength < s_Buff.Length; ilength++)   //Length.
                                 {
-                                    // The byte comparisons read up to six bytes past ilength. Near
-                                    // the end of the buffer this throws IndexOutOfRangeException,
-                                    // which the catch below does not handle.
-                                    if (s_Buff[ilength + 0] == '"'
+                                    // The byte comparisons read up to six bytes past ilength, so
+                                    // the last six bytes of the buffer cannot start the sequence.
+                                    if (ilength + 6 < s_Buff.Length
+                                            && s_Buff[ilength + 0] == '"'
                                             && s_Buff[ilength + 1] == '\r'
                                             && s_Buff[ilength + 2] == '\n'
                                             && s_Buff[ilength + 3] == '\r'
@@ -1058,7 +1060,7 @@ namespace MT2503
                             }
                             
                             //**********************************************************
-                            if (ilength == s_Buff.Length || iTimeoutCtl == iTimeoutCount)
+                            if (ilength == s_Buff.Length)
                             {
                                 break;
                             }

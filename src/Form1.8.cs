@@ -40,15 +40,15 @@ namespace MT2503
                 // Thresholds are the ends of the first three years of a cycle, and the first year
                 // has 366 days. In the example, 73,769,600 s is past 731 days (63,158,400 s), so
                 // the year becomes 2022.
-                if (uiLapseSec21 > (3 * 365 + 1) * 24 * 3600)
+                if (uiLapseSec21 >= (3 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 3;
                 }
-                else if (uiLapseSec21 > (2 * 365 + 1) * 24 * 3600)
+                else if (uiLapseSec21 >= (2 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 2;
                 }
-                else if (uiLapseSec21 > (1 * 365 + 1) * 24 * 3600)
+                else if (uiLapseSec21 >= (1 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 1;
                 }
@@ -64,62 +64,62 @@ namespace MT2503
                 if ((((uiYearAdj - 2016) % 4)) == 0)
                 {
                     // leap year
-                    if (uiRemain > (335 * 24 * 3600))
+                    if (uiRemain >= (335 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (334 * 24 * 3600);
                         uiMon = 12;
                     }
-                    else if (uiRemain > (305 * 24 * 3600))
+                    else if (uiRemain >= (305 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (304 * 24 * 3600);
                         uiMon = 11;
                     }
-                    else if (uiRemain > (274 * 24 * 3600))
+                    else if (uiRemain >= (274 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (273 * 24 * 3600);
                         uiMon = 10;
                     }
-                    else if (uiRemain > (244 * 24 * 3600))
+                    else if (uiRemain >= (244 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (243 * 24 * 3600);
                         uiMon = 9;
                     }
-                    else if (uiRemain > (213 * 24 * 3600))
+                    else if (uiRemain >= (213 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (212 * 24 * 3600);
                         uiMon = 8;
                     }
-                    else if (uiRemain > (182 * 24 * 3600))
+                    else if (uiRemain >= (182 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (181 * 24 * 3600);
                         uiMon = 7;
                     }
-                    else if (uiRemain > (152 * 24 * 3600))
+                    else if (uiRemain >= (152 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (151 * 24 * 3600);
                         uiMon = 6;
                     }
-                    else if (uiRemain > (121 * 24 * 3600))
+                    else if (uiRemain >= (121 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (120 * 24 * 3600);
                         uiMon = 5;
                     }
-                    else if (uiRemain > (91 * 24 * 3600))
+                    else if (uiRemain >= (91 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (90 * 24 * 3600);
                         uiMon = 4;
                     }
-                    else if (uiRemain > (60 * 24 * 3600))
+                    else if (uiRemain >= (60 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (59 * 24 * 3600);
                         uiMon = 3;
                     }
-                    else if (uiRemain > (31 * 24 * 3600))
+                    else if (uiRemain >= (31 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (30 * 24 * 3600);
                         uiMon = 2;
                     }
-                    else if (uiRemain > (0 * 24 * 3600))
+                    else if (uiRemain >= (0 * 24 * 3600))
                     {
                         uiMon = 1;
                         uiRemain = uiRemain + (1 * 24 * 3600);
@@ -128,62 +128,62 @@ namespace MT2503
                 else
                 {
                     // normal year
-                    if (uiRemain > (334 * 24 * 3600))
+                    if (uiRemain >= (334 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (333 * 24 * 3600);
                         uiMon = 12;
                     }
-                    else if (uiRemain > (304 * 24 * 3600))
+                    else if (uiRemain >= (304 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (303 * 24 * 3600);
                         uiMon = 11;
                     }
-                    else if (uiRemain > (273 * 24 * 3600))
+                    else if (uiRemain >= (273 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (272 * 24 * 3600);
                         uiMon = 10;
                     }
-                    else if (uiRemain > (243 * 24 * 3600))
+                    else if (uiRemain >= (243 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (242 * 24 * 3600);
                         uiMon = 9;
                     }
-                    else if (uiRemain > (212 * 24 * 3600))
+                    else if (uiRemain >= (212 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (211 * 24 * 3600);
                         uiMon = 8;
                     }
-                    else if (uiRemain > (181 * 24 * 3600))
+                    else if (uiRemain >= (181 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (180 * 24 * 3600);
                         uiMon = 7;
                     }
-                    else if (uiRemain > (151 * 24 * 3600))
+                    else if (uiRemain >= (151 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (150 * 24 * 3600);
                         uiMon = 6;
                     }
-                    else if (uiRemain > (120 * 24 * 3600))
+                    else if (uiRemain >= (120 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (119 * 24 * 3600);
                         uiMon = 5;
                     }
-                    else if (uiRemain > (90 * 24 * 3600))
+                    else if (uiRemain >= (90 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (89 * 24 * 3600);
                         uiMon = 4;
                     }
-                    else if (uiRemain > (59 * 24 * 3600))
+                    else if (uiRemain >= (59 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (58 * 24 * 3600);
                         uiMon = 3;
                     }
-                    else if (uiRemain > (31 * 24 * 3600))
+                    else if (uiRemain >= (31 * 24 * 3600))
                     {
                         uiRemain = uiRemain - (30 * 24 * 3600);
                         uiMon = 2;
                     }
-                    else if (uiRemain > (0 * 24 * 3600))
+                    else if (uiRemain >= (0 * 24 * 3600))
                     {
                         uiMon = 1;
                         uiRemain = uiRemain + (1 * 24 * 3600);

@@ -357,10 +357,10 @@ namespace MT2503
 
                                         // The suffix is added to text written by case 0 in the
                                         // same pass, so case 0 must run first. A value of 1 or
-                                        // above 6 adds nothing. A reply with fewer than five parts
-                                        // throws IndexOutOfRangeException and skips the rest of
-                                        // this case, including the node insert. Text that is not a
+                                        // above 6 adds nothing, and so does a reply with no access
+                                        // technology (fewer than five parts). Text that is not a
                                         // number throws FormatException, which is not caught here.
+                                        if (count > 4)
                                         switch (Convert.ToInt32(GsmOperatorRegisterTemp[4]))
                                         {
                                             case 0:

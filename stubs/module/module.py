@@ -7,6 +7,7 @@ file, one burst a second. Unasked reports (RING, a remote pair request, a profil
 disconnect) are asked for through a control FIFO:
     ring | pair <12 hex> <name> <code> | profile <profile> <12 hex> | disc <12 hex>
 Socket commands relay real UDP datagrams; DNS names resolve through the "dns" setting.
+The optional "pause" setting (command: seconds) sends a reply's final OK that much later.
 
 usage: module.py [--link PATH] [--settings FILE] [--control FIFO]
 """
@@ -70,6 +71,12 @@ class Module:
             line = line.strip("\n ")
             if line:
                 reply = self.command(line)
+                pause = self.cfg.get("pause", {}).get(line.upper())
+                if reply and pause and reply.endswith(OK):
+                    # A slow module: the final OK comes the given seconds after the rest.
+                    self.write(reply[:-len(OK)])
+                    time.sleep(pause)
+                    reply = OK
                 if reply:
                     self.write(reply)
 
@@ -91,8 +98,9 @@ class Module:
             return OK
         if u.startswith("AT+EBT"):
             return self.bluetooth(cmd)
+        act = "" if c["access_technology"] is None else ",%d" % c["access_technology"]
         if u == "AT+COPS?":
-            return '\r\n+COPS: 0,2,"%s",%d\r\n' % (c["operator_numeric"], c["access_technology"]) + OK
+            return '\r\n+COPS: 0,2,"%s"%s\r\n' % (c["operator_numeric"], act) + OK
         if u == "AT+COPS=?":
             ops = ",".join('(%d,"%s","%s","%s",%d)' % (o["status"], o["long"], o["short"], o["numeric"], o["act"])
                            for o in c["operators"])
@@ -100,8 +108,7 @@ class Module:
         if u == "AT+CREG=2":
             return OK
         if u == "AT+CREG?":
-            return '\r\n+CREG: 2,%d,"%s","%s",%d\r\n' % (c["registration"], c["location_area_code"], c["cell_id"],
-                                                          c["access_technology"]) + OK
+            return '\r\n+CREG: 2,%d,"%s","%s"%s\r\n' % (c["registration"], c["location_area_code"], c["cell_id"], act) + OK
         if u == "AT+CSQ":
             return "\r\n+CSQ: %d,99\r\n" % c["rssi"] + OK
         if u in ("AT+CGATT=1", "AT+CGATT=0"):
@@ -155,10 +162,10 @@ class Module:
 
     def bluetooth(self, cmd):
         u = cmd.upper()
-        if u == "AT+EBTPWR=0":
+        if u == "AT+EBTPWR=1":
             self.bt_on = True
             return OK
-        if u == "AT+EBTPWR=1":
+        if u == "AT+EBTPWR=0":
             self.bt_on = False
             self.pending = [p for p in self.pending if "+EBT" not in p[1]]
             return OK

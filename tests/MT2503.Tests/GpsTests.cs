@@ -182,6 +182,23 @@ namespace MT2503.Tests
         }
 
         [Fact]
+        public void DifferentialFixIsReadLikeAnyFix()
+        {
+            Ui.Run(() =>
+            {
+                using (Driver d = new Driver(new StandIn(), open: false))
+                {
+                    d.Get<Button>("btGpsOpen").Text = "ON      ●";
+                    d.Call("SerialLine", Nmea("GNRMC,021530.000,A,2503.0712,N,12131.4528,E,0.00,0.0,141226,,,D"));
+                    d.Call("SerialLine", Nmea("GNGGA,021530.000,2503.0712,N,12131.4528,E,2,09,0.90,48.6,M,15.2,M,,"));
+                    d.Call("GpsShowPosition");
+                    Assert.Equal("48.6", d.Text("tbGpsAltitude"));
+                    Assert.EndsWith("\r\n9", d.Text("tbGpsSatellites"));
+                }
+            });
+        }
+
+        [Fact]
         public void NoFixShowsVoidAndHidesTheMapLink()
         {
             Ui.Run(() =>

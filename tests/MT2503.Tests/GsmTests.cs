@@ -81,6 +81,38 @@ namespace MT2503.Tests
         }
 
         [Fact]
+        public void ReplyWhoseOkComesOnTheLastReadIsKeptWhole()
+        {
+            Ui.Run(() =>
+            {
+                using (Driver d = new Driver(new StandIn("\"pause\": {\"AT+CGMM\": 0.25, \"AT+EGMR=0,5\": 0.25}")))
+                {
+                    // Reads of 100 ms: the OK comes in the third, the last that a count of 3 allows.
+                    TextBox[] box = { new TextBox() };
+                    Assert.Equal(1, (int)d.Call("CmdProcess", d.Port, 3, new[] { "AT+CGMM\r" }, new[] { "OK" },
+                        new[] { "+CGMM: " }, new[] { "\r\n\r\nOK" }, box));
+                    Assert.Equal("GGB-1916-A", box[0].Text);
+                    Assert.Equal(1, (int)d.Call("TcpCmdProcess", d.Port, 3, new[] { "AT+EGMR=0,5\r" }, new[] { "OK" }, null, null, null));
+                }
+            });
+        }
+
+        [Fact]
+        public void RegistrationWithoutAccessTechnologyStillAddsTheGsmNode()
+        {
+            Ui.Run(() =>
+            {
+                using (Driver d = Driver.Searched(new StandIn("\"access_technology\": null")))
+                {
+                    ClickGsmTab(d);
+                    Assert.Equal("000E", d.Text("tbNetworkLocationAreaCode"));
+                    Assert.Same(d.Get<TreeNode>("treeModuleNode"), d.Get<TreeNode>("treeGSMNode").Parent);
+                    Assert.Contains("+ETCPIP: 0, 0", d.Text("tbCmdLog"));
+                }
+            });
+        }
+
+        [Fact]
         public void OperatorListShowsEachOperator()
         {
             Ui.Run(() =>

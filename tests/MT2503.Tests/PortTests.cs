@@ -98,12 +98,17 @@ namespace MT2503.Tests
         {
             Ui.Run(() =>
             {
-                using (Driver d = new Driver(new StandIn("\"rssi\": 17")))
+                using (Driver d = new Driver(new StandIn("\"rssi\": 17, \"pause\": {\"AT+CGMM\": 0.3}")))
                 {
                     TextBox cmd = d.Get<TextBox[]>("tbArrayUserCmd")[d.Port];
                     cmd.Text = "AT+CSQ";
                     d.Call("tbArrayUserCmd_KeyPress", cmd, new KeyPressEventArgs('\r'));
                     Assert.Contains("+CSQ: 17,99", d.Text("tbCmdLog"));
+
+                    // A reply whose OK comes in a later read is shown whole.
+                    cmd.Text = "AT+CGMM";
+                    d.Call("tbArrayUserCmd_KeyPress", cmd, new KeyPressEventArgs('\r'));
+                    Assert.EndsWith("\r\n+CGMM: GGB-1916-A\r\n\r\nOK\r\n", d.Text("tbCmdLog"));
 
                     cmd.Text = "";
                     d.Call("tbArrayUserCmd_KeyPress", cmd, new KeyPressEventArgs('\r'));

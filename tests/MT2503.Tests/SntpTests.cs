@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,12 +55,38 @@ namespace MT2503.Tests
             });
         }
 
+        [Fact]
+        public void ReplyThatFillsTheReadBufferFailsAndTheTimerRunsOn()
+        {
+            Ui.Run(() =>
+            {
+                // 760 bytes as hex put the closing quote on the last byte of the 1536-byte read.
+                using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 123)))
+                using (Driver d = GprsOn(new StandIn("\"dns\": {\"*\": \"127.0.0.2\"}")))
+                {
+                    Task.Run(() => { IPEndPoint from = null; server.Receive(ref from); server.Send(new byte[760], 760, from); });
+                    d.Click("btTimeSync_Click");
+                    Assert.Equal("", d.Text("tbSntpCurrentTimestamp"));
+                    Assert.True(d.Get<Timer>("timerSerial").Enabled);
+                }
+            });
+        }
+
         [Theory]
         [InlineData("2026-12-31 20:30:00", 20, "2026/12/31   20:30:00.50000", "2027/01/01   04:30:00.50000")]
         [InlineData("2027-01-01 03:00:00", 4, "2027/01/01   03:00:00.50000", "2026/12/31   19:00:00.50000")]
         [InlineData("2026-03-01 03:00:00", 4, "2026/03/01   03:00:00.50000", "2026/02/28   19:00:00.50000")]
         [InlineData("2026-08-31 20:00:00", 20, "2026/08/31   20:00:00.50000", "2026/09/01   04:00:00.50000")]
         [InlineData("2024-02-29 12:00:00", 12, "2024/02/29   12:00:00.50000", "2024/02/29   12:00:00.50000")]
+        [InlineData("2026-08-30 20:00:00", 20, "2026/08/30   20:00:00.50000", "2026/08/31   04:00:00.50000")]
+        [InlineData("2026-09-30 20:00:00", 20, "2026/09/30   20:00:00.50000", "2026/10/01   04:00:00.50000")]
+        [InlineData("2026-10-30 20:00:00", 20, "2026/10/30   20:00:00.50000", "2026/10/31   04:00:00.50000")]
+        [InlineData("2026-11-30 20:00:00", 20, "2026/11/30   20:00:00.50000", "2026/12/01   04:00:00.50000")]
+        [InlineData("2026-12-30 20:00:00", 20, "2026/12/30   20:00:00.50000", "2026/12/31   04:00:00.50000")]
+        [InlineData("2024-11-01 12:00:00", 12, "2024/11/01   12:00:00.50000", "2024/11/01   12:00:00.50000")]
+        [InlineData("2026-12-01 12:00:00", 12, "2026/12/01   12:00:00.50000", "2026/12/01   12:00:00.50000")]
+        [InlineData("2027-01-01 00:00:00", 12, "2027/01/01   00:00:00.50000", "2027/01/01   00:00:00.50000")]
+        [InlineData("2028-03-01 00:00:00", 4, "2028/03/01   00:00:00.50000", "2028/02/29   16:00:00.50000")]
         public void CurrentTimeCrossesDayMonthAndYearInBothDirections(string utc, int zone, string shown, string local)
         {
             Ui.Run(() =>
