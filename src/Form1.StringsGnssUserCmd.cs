@@ -13,8 +13,7 @@ namespace MT2503
 {
     unsafe public partial class Form1 : Form
     {
-//*** 1. 在這家入做初始化, 例如字串的建立, 尤其是GNSS需要的空間.
-        #region 1-1 Character Strings
+        #region Character Strings
         public static string s_CarriageReturn = "\r";
         public static string s_LineFeed = "\n";
         public static string s_Colon = ":";
@@ -207,8 +206,7 @@ namespace MT2503
 
         public static IntPtr  pl2303 = new IntPtr(-1);
 
-        #endregion 1-1 Character Strings
-//*** 1. End 在這題入做初始化, 例如字串的建立, 尤其是GNSS需要的空間.
+        #endregion Character Strings
 
 
         #region GNSS parsing
@@ -681,7 +679,6 @@ namespace MT2503
 
 
 
-//*** 3.SerialPort
         #region port operation
 //--------------------------------------------------
         
