@@ -22,10 +22,10 @@ namespace MT2503
         /// </summary>
         private int parseBT(string sInput, string s_IndexOfByteFirst)
         {
-            TextBox[] tbGetEXT59;
-            int i_SerialStringExt59 = 0;
+            TextBox[] tbArrayField;
+            int iField = 0;
             byte[] array = null;
-            tbGetEXT59 = null;
+            tbArrayField = null;
             int iByte;
             UTF8Encoding utf8 = null;
             int i_DataValue;
@@ -49,49 +49,49 @@ namespace MT2503
             // BluetoothTrim writes each comma field into one of these ten boxes. A line with more
             // than ten fields makes BluetoothTrim throw IndexOutOfRangeException, which the catch
             // below takes.
-            tbGetEXT59 = new TextBox[10];
+            tbArrayField = new TextBox[10];
 
             utf8 = new UTF8Encoding();
 
             try
             {
-                i_SerialStringExt59 = 0;
-                while (i_SerialStringExt59 < 10)
+                iField = 0;
+                while (iField < 10)
                 {
-                    tbGetEXT59[i_SerialStringExt59] = new TextBox();
-                    i_SerialStringExt59++;
+                    tbArrayField[iField] = new TextBox();
+                    iField++;
                 }
                 if (sInput.IndexOf(s_IndexOfByteFirst) != -1)
                 {
-                    iByte = BluetoothTrim(sInput, s_IndexOfByteFirst, s_CarriageReturn + s_LineFeed, tbGetEXT59);
+                    iByte = BluetoothTrim(sInput, s_IndexOfByteFirst, s_CarriageReturn + s_LineFeed, tbArrayField);
                     if (iByte > 0)
                     {
                         // Only the last field still carries the line ending, so it is cut at the
                         // first CR LF.
-                        Trim_Invalid(tbGetEXT59[iByte - 1], s_CarriageReturn + s_LineFeed);
+                        Trim_Invalid(tbArrayField[iByte - 1], s_CarriageReturn + s_LineFeed);
                         if (s_IndexOfByteFirst == s_EBTINQ + s_Colon)
                         {
-                            BtMacRecvRearrange(tbGetEXT59[0], tbGetEXT59[0]);
+                            BtMacRecvRearrange(tbArrayField[0], tbArrayField[0]);
                             // Two inquiry results can arrive joined in one line. In that case
                             // field 1 holds the first name, then a second tag, then the second
                             // address, and field 2 holds the second name.
-                            i_DataValue = tbGetEXT59[1].Text.IndexOf(s_IndexOfByteFirst);
+                            i_DataValue = tbArrayField[1].Text.IndexOf(s_IndexOfByteFirst);
                             if (i_DataValue != -1)
                             {
                                 System.Array.Clear(array, 0, array.Length);
-                                array = utf8.GetBytes(tbGetEXT59[1].Text);
+                                array = utf8.GetBytes(tbArrayField[1].Text);
                                 // This takes exactly the 12 characters after the embedded tag as
                                 // the second address. A shorter remainder throws
                                 // ArgumentOutOfRangeException, which is swallowed, so neither
                                 // entry is added.
-                                tbGetEXT59[3].Text = utf8.GetString(array, i_DataValue + s_IndexOfByteFirst.Length, 12);
-                                tbGetEXT59[1].Text = utf8.GetString(array, 0, i_DataValue);
+                                tbArrayField[3].Text = utf8.GetString(array, i_DataValue + s_IndexOfByteFirst.Length, 12);
+                                tbArrayField[1].Text = utf8.GetString(array, 0, i_DataValue);
 
-                                BtMacRecvRearrange(tbGetEXT59[3], tbGetEXT59[3]);
+                                BtMacRecvRearrange(tbArrayField[3], tbArrayField[3]);
 
-                                listViewBtDeviceWaitPair.Items.Add(tbGetEXT59[3].Text + " : " + tbGetEXT59[2].Text);
+                                listViewBtDeviceWaitPair.Items.Add(tbArrayField[3].Text + " : " + tbArrayField[2].Text);
                             }
-                            listViewBtDeviceWaitPair.Items.Add(tbGetEXT59[0].Text + " : " + tbGetEXT59[1].Text);
+                            listViewBtDeviceWaitPair.Items.Add(tbArrayField[0].Text + " : " + tbArrayField[1].Text);
                         }
                         if (s_IndexOfByteFirst == s_EBTIND + s_Colon)
                         {
@@ -100,14 +100,14 @@ namespace MT2503
                         }
                         if (s_IndexOfByteFirst == s_EBTPAIRRES + s_Colon)
                         {
-                            BtMacRecvRearrange(tbGetEXT59[2], tbGetEXT59[2]);
+                            BtMacRecvRearrange(tbArrayField[2], tbArrayField[2]);
                             // Any pairing result stops the pair timeout count started in the
                             // pair-request branch.
                             g_iBtPairTout100ms = 0;
                             /* pair remote device */
-                            if ("0" == tbGetEXT59[0].Text)
+                            if ("0" == tbArrayField[0].Text)
                             {
-                                i_AddrCompare = BtMacCompare(tbGetEXT59[2]);
+                                i_AddrCompare = BtMacCompare(tbArrayField[2]);
                                 if (-1 != i_AddrCompare)
                                 {
                                     listViewBtDeviceWaitDelete.Items.RemoveAt(i_AddrCompare);
@@ -115,10 +115,10 @@ namespace MT2503
                             }
                             else
                             {
-                                if (-1 == BtMacCompare(tbGetEXT59[2]))
+                                if (-1 == BtMacCompare(tbArrayField[2]))
                                 {
                                     /* pair remote device, so Access Request */
-                                    listViewBtDeviceWaitDelete.Items.Add(tbGetEXT59[2].Text);
+                                    listViewBtDeviceWaitDelete.Items.Add(tbArrayField[2].Text);
 
                                     sArray1 = new string[1];
                                     sArray1[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_CarriageReturn;
@@ -141,16 +141,16 @@ namespace MT2503
                             if (DialogResult.Yes == MessageBox.Show("Do you want to accept connection ?", "Question", MessageBoxButtons.YesNo))
                             {
                                 //remove the device from the pair list
-                                BtMacRecvRearrange(tbGetEXT59[0], tbGetEXT59[0]);
-                                i_AddrCompare = BtMacCompare(tbGetEXT59[0]);
+                                BtMacRecvRearrange(tbArrayField[0], tbArrayField[0]);
+                                i_AddrCompare = BtMacCompare(tbArrayField[0]);
                                 if (-1 != i_AddrCompare)
                                 {
                                     listViewBtDeviceWaitDelete.Items.RemoveAt(i_AddrCompare);
                                 }
                                 //insert the new device into the pair list
-                                listViewBtDeviceWaitDelete.Items.Add(tbGetEXT59[0].Text + " : " + tbGetEXT59[1].Text + " : " + tbGetEXT59[3].Text);
+                                listViewBtDeviceWaitDelete.Items.Add(tbArrayField[0].Text + " : " + tbArrayField[1].Text + " : " + tbArrayField[3].Text);
                                 sArray3 = new string[1];
-                                sArray3[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_Comma + s_Quotes + tbGetEXT59[3].Text + s_Quotes + s_CarriageReturn;
+                                sArray3[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
                                 sArrayConnConfirm_Accept1 = sArray3;
                                 sArray4 = new string[1];
                                 sArray4[0] = s_Terminate3;
@@ -167,7 +167,7 @@ namespace MT2503
                             else
                             {
                                 sArray5 = new string[1];
-                                sArray5[0] = s_AT + s_EBTPAIRCNF + s_Equals + "0" + s_Comma + s_Quotes + tbGetEXT59[3].Text + s_Quotes + s_CarriageReturn;
+                                sArray5[0] = s_AT + s_EBTPAIRCNF + s_Equals + "0" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
                                 sArrayConnConfirm_Reject1 = sArray5;
                                 sArray6 = new string[1];
                                 sArray6[0] = s_Terminate3;
@@ -184,17 +184,17 @@ namespace MT2503
                             // The rearranged address goes to box 9 for the list lookup. Box 1
                             // keeps the raw form, which the connect command below sends back to
                             // the module.
-                            BtMacRecvRearrange(tbGetEXT59[1], tbGetEXT59[9]);
-                            i_AddrCompare = BtMacCompare(tbGetEXT59[9]);
+                            BtMacRecvRearrange(tbArrayField[1], tbArrayField[9]);
+                            i_AddrCompare = BtMacCompare(tbArrayField[9]);
                             if (-1 != i_AddrCompare)
                             {
                                 // The profile from field 0 is stored as a sub-item of the matching
                                 // paired entry. It is only stored, and the connect is only sent,
                                 // when that device is in the list.
-                                listViewBtDeviceWaitDelete.Items[i_AddrCompare].SubItems.Add(tbGetEXT59[0].Text);
+                                listViewBtDeviceWaitDelete.Items[i_AddrCompare].SubItems.Add(tbArrayField[0].Text);
 
                                 sArray7 = new string[1];
-                                sArray7[0] = s_AT + s_EBTCONN + s_Equals + "1" + s_Comma + tbGetEXT59[1].Text + s_Comma + "4353" + s_Comma + "1" + s_CarriageReturn;
+                                sArray7[0] = s_AT + s_EBTCONN + s_Equals + "1" + s_Comma + tbArrayField[1].Text + s_Comma + "4353" + s_Comma + "1" + s_CarriageReturn;
                                 sArrayEBTCONN1 = sArray7;
                                 sArray8 = new string[1];
                                 sArray8[0] = s_Terminate3;
@@ -208,15 +208,15 @@ namespace MT2503
                         }
                         if (s_IndexOfByteFirst == s_EBTDISC + s_Colon)
                         {
-                            BtMacRecvRearrange(tbGetEXT59[1], tbGetEXT59[1]);
-                            i_AddrCompare = BtMacCompare(tbGetEXT59[1]);
+                            BtMacRecvRearrange(tbArrayField[1], tbArrayField[1]);
+                            i_AddrCompare = BtMacCompare(tbArrayField[1]);
                             if (-1 != i_AddrCompare)
                             {
                                 // The entry is removed and re-added with its main text only. This
                                 // drops its profile sub-items and moves it to the end of the list.
-                                tbGetEXT59[9].Text = listViewBtDeviceWaitDelete.Items[i_AddrCompare].Text;
+                                tbArrayField[9].Text = listViewBtDeviceWaitDelete.Items[i_AddrCompare].Text;
                                 listViewBtDeviceWaitDelete.Items.RemoveAt(i_AddrCompare);
-                                listViewBtDeviceWaitDelete.Items.Add(tbGetEXT59[9].Text);
+                                listViewBtDeviceWaitDelete.Items.Add(tbArrayField[9].Text);
                             }
                         }
                     }

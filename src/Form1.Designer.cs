@@ -136,7 +136,7 @@ namespace MT2503
             this.tpUserCommand = new System.Windows.Forms.TabPage();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.MenuItemHelp = new System.Windows.Forms.ToolStripMenuItem();
-            this.MenuItemaHelp_About = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuItemHelp_About = new System.Windows.Forms.ToolStripMenuItem();
             this.timerSerial = new System.Windows.Forms.Timer(this.components);
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ContextMenuItem_PairDevice = new System.Windows.Forms.ToolStripMenuItem();
@@ -144,9 +144,9 @@ namespace MT2503
             this.ContextMenuItem_ConnectBtHfp = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuItem_ConnectBtSpp = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuItem_DeleteDevice = new System.Windows.Forms.ToolStripMenuItem();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.labGGB1916B = new System.Windows.Forms.Label();
+            this.labGGB1916C = new System.Windows.Forms.Label();
+            this.labGB1916 = new System.Windows.Forms.Label();
             this.contextMenuStrip1.SuspendLayout();
             this.tcDeviceInfo.SuspendLayout();
             this.tpModule.SuspendLayout();
@@ -553,7 +553,7 @@ namespace MT2503
             this.SerialTreeView.SelectedImageIndex = 0;
             this.SerialTreeView.Size = new System.Drawing.Size(183, 537);
             this.SerialTreeView.TabIndex = 2;
-            this.SerialTreeView.MouseClick += new System.Windows.Forms.MouseEventHandler(this.treeView1_MouseClick);
+            this.SerialTreeView.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SerialTreeView_MouseClick);
             // 
             // ImageList1
             // 
@@ -1280,10 +1280,10 @@ namespace MT2503
             // tpSerialInformation
             // 
             this.tpSerialInformation.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.tpSerialInformation.Controls.Add(this.label2);
-            this.tpSerialInformation.Controls.Add(this.label1);
+            this.tpSerialInformation.Controls.Add(this.labGGB1916C);
+            this.tpSerialInformation.Controls.Add(this.labGGB1916B);
             this.tpSerialInformation.Controls.Add(this.labMT2503);
-            this.tpSerialInformation.Controls.Add(this.label3);
+            this.tpSerialInformation.Controls.Add(this.labGB1916);
             this.tpSerialInformation.Controls.Add(this.labSupportModule);
             this.tpSerialInformation.Location = new System.Drawing.Point(4, 23);
             this.tpSerialInformation.Name = "tpSerialInformation";
@@ -1473,17 +1473,17 @@ namespace MT2503
             // MenuItemHelp
             // 
             this.MenuItemHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.MenuItemaHelp_About});
+            this.MenuItemHelp_About});
             this.MenuItemHelp.Name = "MenuItemHelp";
             this.MenuItemHelp.Size = new System.Drawing.Size(46, 20);
             this.MenuItemHelp.Text = "Help";
             // 
-            // MenuItemaHelp_About
+            // MenuItemHelp_About
             // 
-            this.MenuItemaHelp_About.Name = "MenuItemaHelp_About";
-            this.MenuItemaHelp_About.Size = new System.Drawing.Size(109, 22);
-            this.MenuItemaHelp_About.Text = "About";
-            this.MenuItemaHelp_About.Click += new System.EventHandler(this.MenuItemaHelp_About_Click);
+            this.MenuItemHelp_About.Name = "MenuItemHelp_About";
+            this.MenuItemHelp_About.Size = new System.Drawing.Size(109, 22);
+            this.MenuItemHelp_About.Text = "About";
+            this.MenuItemHelp_About.Click += new System.EventHandler(this.MenuItemHelp_About_Click);
             // 
             // timerSerial
             // 
@@ -1533,32 +1533,32 @@ namespace MT2503
             this.ContextMenuItem_DeleteDevice.Text = "Delete Device";
             this.ContextMenuItem_DeleteDevice.Click += new System.EventHandler(this.ContextMenuItem_BtDeviceDelete_Click);
             // 
-            // label1
+            // labGGB1916B
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(22, 40);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(69, 14);
-            this.label1.TabIndex = 3;
-            this.label1.Text = "GGB-1916-B";
+            this.labGGB1916B.AutoSize = true;
+            this.labGGB1916B.Location = new System.Drawing.Point(22, 40);
+            this.labGGB1916B.Name = "labGGB1916B";
+            this.labGGB1916B.Size = new System.Drawing.Size(69, 14);
+            this.labGGB1916B.TabIndex = 3;
+            this.labGGB1916B.Text = "GGB-1916-B";
             // 
-            // label2
+            // labGGB1916C
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(22, 60);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(68, 14);
-            this.label2.TabIndex = 4;
-            this.label2.Text = "GGB-1916-C";
+            this.labGGB1916C.AutoSize = true;
+            this.labGGB1916C.Location = new System.Drawing.Point(22, 60);
+            this.labGGB1916C.Name = "labGGB1916C";
+            this.labGGB1916C.Size = new System.Drawing.Size(68, 14);
+            this.labGGB1916C.TabIndex = 4;
+            this.labGGB1916C.Text = "GGB-1916-C";
             // 
-            // label3
+            // labGB1916
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(22, 80);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(68, 14);
-            this.label3.TabIndex = 5;
-            this.label3.Text = "GB-1916";
+            this.labGB1916.AutoSize = true;
+            this.labGB1916.Location = new System.Drawing.Point(22, 80);
+            this.labGB1916.Name = "labGB1916";
+            this.labGB1916.Size = new System.Drawing.Size(68, 14);
+            this.labGB1916.TabIndex = 5;
+            this.labGB1916.Text = "GB-1916";
             // 
             // Form1
             // 

@@ -174,7 +174,7 @@ namespace MT2503
             FORMAT_strLableGpsResetMode = "labArrayGpsResetMode_",
             FORMAT_strCbGpsResetMode = "cbArrayGpsResetMode_",
             FORMAT_strBtGpsResetMode = "btArrayGpsResetMode_",
-            FORMAT_strGroupRpsResetMode = "gbArrayRpsResetMode_";
+            FORMAT_strGroupGpsResetMode = "gbArrayGpsResetMode_";
             // As in the message page, only IndexOutOfRangeException is caught, and controls added
             // before a failure stay on the page.
             try
@@ -409,19 +409,19 @@ namespace MT2503
                 tbGpsVdop.TextAlign = HorizontalAlignment.Center;
                 this.tpGpsPosition.Controls.Add(tbGpsVdop);
 
-                //gbRpsResetMode
-                gbRpsResetMode = new GroupBox();
-                gbRpsResetMode.SuspendLayout();
+                //gbGpsResetMode
+                gbGpsResetMode = new GroupBox();
+                gbGpsResetMode.SuspendLayout();
                 // 
-                // gbRpsResetMode
+                // gbGpsResetMode
                 // 
-                gbRpsResetMode.Location = new Point(337, 217);
-                gbRpsResetMode.Name = FORMAT_strGroupRpsResetMode;
-                gbRpsResetMode.Size = new Size(98, 55);
-                gbRpsResetMode.TabIndex = 24;
-                gbRpsResetMode.TabStop = false;
-                gbRpsResetMode.ResumeLayout(false);
-                this.tpGpsPosition.Controls.Add(gbRpsResetMode);
+                gbGpsResetMode.Location = new Point(337, 217);
+                gbGpsResetMode.Name = FORMAT_strGroupGpsResetMode;
+                gbGpsResetMode.Size = new Size(98, 55);
+                gbGpsResetMode.TabIndex = 24;
+                gbGpsResetMode.TabStop = false;
+                gbGpsResetMode.ResumeLayout(false);
+                this.tpGpsPosition.Controls.Add(gbGpsResetMode);
 
                 // cbGpsResetMode
                 cbGpsResetMode = new ComboBox();
@@ -440,7 +440,7 @@ namespace MT2503
                 // would throw ArgumentOutOfRangeException. Index 0 makes hot start the default.
                 cbGpsResetMode.SelectedIndex = 0;
                 cbGpsResetMode.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
-                gbRpsResetMode.Controls.Add(cbGpsResetMode);
+                gbGpsResetMode.Controls.Add(cbGpsResetMode);
 
                 //btGpsResetMode
                 btGpsResetMode = new Button();
@@ -449,7 +449,7 @@ namespace MT2503
                 // BackColor set above has little visible effect.
                 btGpsResetMode.FlatStyle = FlatStyle.System;
                 btGpsResetMode.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
-                // Coordinates inside gbRpsResetMode are measured from the group, so the button's
+                // Coordinates inside gbGpsResetMode are measured from the group, so the button's
                 // page position is (340, 249).
                 btGpsResetMode.Location = new Point(3, 32);
                 btGpsResetMode.Name = FORMAT_strBtGpsResetMode;
@@ -459,8 +459,8 @@ namespace MT2503
                 btGpsResetMode.UseVisualStyleBackColor = false;
                 // The Apply button's handler is attached here. Which reset it sends depends on the
                 // combo's selection when it is clicked.
-                btGpsResetMode.Click += new EventHandler(btRpsResetMode_Click);
-                gbRpsResetMode.Controls.Add(btGpsResetMode);
+                btGpsResetMode.Click += new EventHandler(btGpsResetMode_Click);
+                gbGpsResetMode.Controls.Add(btGpsResetMode);
 
                 // 
                 // tbGpsResetTime
@@ -479,7 +479,7 @@ namespace MT2503
                 tbGpsResetTime.Size = new Size(55, 20);
                 tbGpsResetTime.TabIndex = 12;
                 tbGpsResetTime.TextAlign = HorizontalAlignment.Center;
-                gbRpsResetMode.Controls.Add(tbGpsResetTime);
+                gbGpsResetMode.Controls.Add(tbGpsResetTime);
             }
             catch (IndexOutOfRangeException e)
             {

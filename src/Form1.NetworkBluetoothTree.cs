@@ -24,14 +24,14 @@ namespace MT2503
         private void GprsActiveStatus()
         {
             int DoIdx = 0, count = 0, i = 0;
-            string lpszGprsPatten = 
+            string lpszGprsPattern = 
                 s_AT +
                 s_PdpOperation +
                 s_PdpStatus + 
                 s_CarriageReturn;
 
             string[] lpStr_Table_Tx = new string[1];
-            lpStr_Table_Tx[0] = lpszGprsPatten;
+            lpStr_Table_Tx[0] = lpszGprsPattern;
             
 
             string[] lpStr_Table_Compare = new string[1];
@@ -1054,7 +1054,7 @@ namespace MT2503
             #endregion
         }
 
-        private void treeView1_MouseClick(object sender, MouseEventArgs e)
+        private void SerialTreeView_MouseClick(object sender, MouseEventArgs e)
         {
             int i=0;
 

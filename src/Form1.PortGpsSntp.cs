@@ -339,7 +339,7 @@ namespace MT2503
             // RMC gives knots; the page shows miles per hour.
             tbGpsSpeed.Text = (pRmc->RMC_speed_knots * 1.150779f).ToString("F1", ci);
             // In view on the first line, in use on the second, beside their labels.
-            tbGpsSatellites.Text = (g_pGnssGsv->Total_GPGSV_Staurate + g_pGnssGsv->Total_GLGSV_Staurate + g_pGnssGsv->Total_BDGSV_Staurate) + s_CarriageReturn + s_LineFeed + g_pGnssGga->Satellites_Used;
+            tbGpsSatellites.Text = (g_pGnssGsv->Total_GPGSV_Satellites + g_pGnssGsv->Total_GLGSV_Satellites + g_pGnssGsv->Total_BDGSV_Satellites) + s_CarriageReturn + s_LineFeed + g_pGnssGga->Satellites_Used;
             tbGpsFixMode.Text = g_pGnssGsa->Mode_L == '3' ? "3D" : (g_pGnssGsa->Mode_L == '2' ? "2D" : "No Fix");
             tbGpsUtcDate.Text = pRmc->RMC_yy_BaseZone + "/" + pRmc->RMC_mm_BaseZone.ToString("D2") + "/" + pRmc->RMC_dd_BaseZone.ToString("D2");
             tbGpsUtcTime.Text = pRmc->RMC_hh_BaseZone.ToString("D2") + ":" + pRmc->RMC_min_BaseZone.ToString("D2") + ":" + pRmc->RMC_sec_BaseZone.ToString("D2");
@@ -363,7 +363,7 @@ namespace MT2503
         {
             int i, j, k, iInView = 0, iInUse = 0;
             GNSS_SATES_INFO*[] pArraySates = { g_pGnssGsv->GpsSatesInfo, g_pGnssGsv->GlSatesInfo, g_pGnssGsv->BdSatesInfo };
-            int[] iArrayTotal = { g_pGnssGsv->Total_GPGSV_Staurate, g_pGnssGsv->Total_GLGSV_Staurate, g_pGnssGsv->Total_BDGSV_Staurate };
+            int[] iArrayTotal = { g_pGnssGsv->Total_GPGSV_Satellites, g_pGnssGsv->Total_GLGSV_Satellites, g_pGnssGsv->Total_BDGSV_Satellites };
             int*[] pArrayInUse = { g_pGnssGsa->ucSV, g_pGnssGsa->GL_ucSV, g_pGnssGsa->BD_ucSV };
             Color[] colorArrayLabel = { Color.Blue, Color.DarkOrange, Color.Red };
 
@@ -379,11 +379,11 @@ namespace MT2503
                     {
                         if (pArrayInUse[k][j] > 0 && pArrayInUse[k][j] == pSate->PRN) bInUse = true;
                     }
-                    int iPoint = seriesGpsChartSatellites.Points.AddXY(pSate->PRN.ToString(), Math.Max(pSate->SingalToNoise, 0));
+                    int iPoint = seriesGpsChartSatellites.Points.AddXY(pSate->PRN.ToString(), Math.Max(pSate->SignalToNoise, 0));
                     DataPoint point = seriesGpsChartSatellites.Points[iPoint];
                     point.Color = bInUse ? Color.Lime : Color.DodgerBlue;
                     point.LabelForeColor = colorArrayLabel[k];
-                    point.Label = pSate->SingalToNoise < 0 ? "" : pSate->SingalToNoise.ToString();
+                    point.Label = pSate->SignalToNoise < 0 ? "" : pSate->SignalToNoise.ToString();
                     iInView++;
                     if (bInUse) iInUse++;
                 }
@@ -394,7 +394,7 @@ namespace MT2503
         }
 
         /// <summary>Sends the reset picked in cbGpsResetMode (0 hot, 1 cold start) and shows when.</summary>
-        private void btRpsResetMode_Click(object sender, EventArgs e)
+        private void btGpsResetMode_Click(object sender, EventArgs e)
         {
             string[] sCommand = { s_AT + s_EGPSS + s_Equals + cbGpsResetMode.SelectedIndex + s_CarriageReturn };
             string[] sIdentifier = { s_Terminate3 };

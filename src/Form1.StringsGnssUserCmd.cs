@@ -279,7 +279,7 @@ namespace MT2503
                                 pGnssGga->Satellites_Used = Convert.ToInt32(sArrayInput[i]);
                                 break;
                             case 7:
-                                pGnssGga->HDPO = (float)Convert.ToDouble(sArrayInput[i]);
+                                pGnssGga->HDOP = (float)Convert.ToDouble(sArrayInput[i]);
                                 break;
                             case 8:
                                 pGnssGga->Altitude = (float)Convert.ToDouble(sArrayInput[i]);
@@ -288,7 +288,7 @@ namespace MT2503
                                 /*already parsing altitude uint*/
                                 break;
                             case 10:
-                                pGnssGga->Geoidal_Sepatarion = (float)Convert.ToDouble(sArrayInput[i]);
+                                pGnssGga->Geoidal_Separation = (float)Convert.ToDouble(sArrayInput[i]);
                                 break;
                         }
                     }
@@ -465,7 +465,7 @@ namespace MT2503
 
             try
             {
-                pGpsGsv->Total_GPGSV_Staurate = Convert.ToInt32(sArrayInput[2]);
+                pGpsGsv->Total_GPGSV_Satellites = Convert.ToInt32(sArrayInput[2]);
 
                 if (Convert.ToInt32(sArrayInput[1]) > 0)
                     z = Convert.ToInt32(sArrayInput[1]) - 1;
@@ -504,7 +504,7 @@ namespace MT2503
                         j_4 = -1;
                     else
                         j_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                    pGpsGsv->GpsSatesInfo[i + z * 4].SingalToNoise = j_4;
+                    pGpsGsv->GpsSatesInfo[i + z * 4].SignalToNoise = j_4;
                 }
             }
             catch (System.FormatException) { }
@@ -519,7 +519,7 @@ namespace MT2503
             GPS_GLONASS_BEIDOU_GSV* pGlGsv = (GPS_GLONASS_BEIDOU_GSV*)pGLGSV;
             MT2503_CFG* pMt2503Cfg = (MT2503_CFG*)pMT2503;
 
-            pGlGsv->Total_GLGSV_Staurate = Convert.ToInt32(sArrayInput[2]);
+            pGlGsv->Total_GLGSV_Satellites = Convert.ToInt32(sArrayInput[2]);
             z = Convert.ToInt32(sArrayInput[1]) - 1;
 
             pMt2503Cfg->IsFixed = 0;
@@ -555,19 +555,19 @@ namespace MT2503
                     i_4 = -1;
                 else
                     i_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                pGlGsv->GlSatesInfo[i + z * 4].SingalToNoise = i_4;
+                pGlGsv->GlSatesInfo[i + z * 4].SignalToNoise = i_4;
             }
         }
 
-        private void parseBDGSV(string[] sArrayInput, int iSegmet, void* pGLGSV, void* pMT2503)
+        private void parseBDGSV(string[] sArrayInput, int iSegmet, void* pBDGSV, void* pMT2503)
         {
 
             int i = 0, j = 0;
             int z = 0;
-            GPS_GLONASS_BEIDOU_GSV* pBdGsv = (GPS_GLONASS_BEIDOU_GSV*)pGLGSV;
+            GPS_GLONASS_BEIDOU_GSV* pBdGsv = (GPS_GLONASS_BEIDOU_GSV*)pBDGSV;
             MT2503_CFG* pMt2503Cfg = (MT2503_CFG*)pMT2503;
 
-            pBdGsv->Total_BDGSV_Staurate = Convert.ToInt32(sArrayInput[2]);
+            pBdGsv->Total_BDGSV_Satellites = Convert.ToInt32(sArrayInput[2]);
             z = Convert.ToInt32(sArrayInput[1]) - 1;
 
             pMt2503Cfg->IsFixed = 0;
@@ -603,7 +603,7 @@ namespace MT2503
                     i_4 = -1;
                 else
                     i_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                pBdGsv->BdSatesInfo[i + z * 4].SingalToNoise = i_4;
+                pBdGsv->BdSatesInfo[i + z * 4].SignalToNoise = i_4;
             }
         }
 
@@ -929,7 +929,7 @@ namespace MT2503
 
 
         #region help_menu
-        private void MenuItemaHelp_About_Click(object sender, EventArgs e)
+        private void MenuItemHelp_About_Click(object sender, EventArgs e)
         {
             MessageBox.Show(this.Text, "OK");
         }

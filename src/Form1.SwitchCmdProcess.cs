@@ -495,7 +495,7 @@ namespace MT2503
             {
                 //**********************************************************
                 //Switch : ALL_Visible.
-                gbRpsResetMode.Visible = true;
+                gbGpsResetMode.Visible = true;
                 cbGpsResetMode.Visible = true;
                 btGpsResetMode.Visible = true;
                 if (iVs == 1)
@@ -1182,7 +1182,7 @@ namespace MT2503
         private System.Windows.Forms.LinkLabel linkGpsShowMap;
         private System.Windows.Forms.ComboBox cbGpsResetMode;
         private System.Windows.Forms.Button btGpsResetMode;
-        private System.Windows.Forms.GroupBox gbRpsResetMode;
+        private System.Windows.Forms.GroupBox gbGpsResetMode;
         private System.Windows.Forms.DataVisualization.Charting.Series seriesGpsChartSatellites;
         private System.Windows.Forms.DataVisualization.Charting.Chart chartGpsSatellites;
         private System.Windows.Forms.TextBox tbSatellitesInView;

@@ -16,7 +16,7 @@ namespace MT2503
         ///////////////////////////////////////////////////////////////////////////
         private void set_current_time(string sInSec, string sFrac, TextBox tbOut, TextBox tbCurr)
         {
-            UInt32 uiLapseSec24, uiLapseSec21, uiMonth, uiSec, uiMinute, uiHour, uiDay, uiRemain, uiYear, uiYearAdj;
+            UInt32 uiLapseSec2016, uiLapseSecCycle, uiMonth, uiSec, uiMinute, uiHour, uiDay, uiRemain, uiYear, uiYearAdj;
             UInt32 uiMon = 0, uiCurrDay;
             float dSec;
 
@@ -27,28 +27,28 @@ namespace MT2503
                 // Subtracting the base offset gives seconds counted from the start of 2016, the
                 // base year used below. UInt32 arithmetic wraps instead of going negative, so a
                 // stamp below the offset yields a huge count and a far-future year.
-                uiLapseSec24 = (Convert.ToUInt32("0x" + sInSec, 16)) - 3660595200;
+                uiLapseSec2016 = (Convert.ToUInt32("0x" + sInSec, 16)) - 3660595200;
 
                 // 126230400 is 1461 days * 86400 s, one full four-year cycle with one leap day.
                 // This keeps the position inside the current cycle.
-                uiLapseSec21 = uiLapseSec24 % (126230400);
+                uiLapseSecCycle = uiLapseSec2016 % (126230400);
 
                 // Each whole cycle adds four years to 2016. For example, 200,000,000 s is 1 cycle,
                 // giving 2020 and leaving 73,769,600 s.
-                uiYearAdj = (((uiLapseSec24 / (126230400))) * (4)) + 2016;
+                uiYearAdj = (((uiLapseSec2016 / (126230400))) * (4)) + 2016;
 
                 // Thresholds are the ends of the first three years of a cycle, and the first year
                 // has 366 days. In the example, 73,769,600 s is past 731 days (63,158,400 s), so
                 // the year becomes 2022.
-                if (uiLapseSec21 >= (3 * 365 + 1) * 24 * 3600)
+                if (uiLapseSecCycle >= (3 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 3;
                 }
-                else if (uiLapseSec21 >= (2 * 365 + 1) * 24 * 3600)
+                else if (uiLapseSecCycle >= (2 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 2;
                 }
-                else if (uiLapseSec21 >= (1 * 365 + 1) * 24 * 3600)
+                else if (uiLapseSecCycle >= (1 * 365 + 1) * 24 * 3600)
                 {
                     uiYearAdj = uiYearAdj + 1;
                 }
@@ -56,7 +56,7 @@ namespace MT2503
                 // Removes the seconds of all earlier years: 365 days per year plus one leap day
                 // for each year whose cycle start is at or before it. For 2022 that is 6*365 +
                 // (6+3)/4 = 2192 days.
-                uiRemain = uiLapseSec24 - ((((((uiYearAdj - 2016) * 365) + ((uiYearAdj - 2016 + 3) / 4)) * 24 * 3600)));
+                uiRemain = uiLapseSec2016 - ((((((uiYearAdj - 2016) * 365) + ((uiYearAdj - 2016 + 3) / 4)) * 24 * 3600)));
 
                 // Years 0 mod 4 from 2016 get the leap month table. Each branch removes the days
                 // before the month while leaving day-of-month counting from 1, so uiRemain / 86400

@@ -108,7 +108,7 @@ namespace MT2503
         private System.Windows.Forms.PictureBox pictureBox4;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem MenuItemHelp;
-        private System.Windows.Forms.ToolStripMenuItem MenuItemaHelp_About;
+        private System.Windows.Forms.ToolStripMenuItem MenuItemHelp_About;
 
         private System.Windows.Forms.Button[] btArrayOpen;
         private System.Windows.Forms.TextBox[] tbArrayPortNumber;
@@ -264,9 +264,9 @@ namespace MT2503
         private ToolStripMenuItem ContextMenuItem_ConnectBtHfp;
         private ToolStripMenuItem ContextMenuItem_ConnectBtSpp;
         private Label labTimeZone;
-        private Label label3;
-        private Label label2;
-        private Label label1;
+        private Label labGB1916;
+        private Label labGGB1916C;
+        private Label labGGB1916B;
         
         string s_listItemBtDevicePair;
         string s_listItemBtDeviceDelete;

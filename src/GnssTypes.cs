@@ -44,7 +44,7 @@ namespace MT2503
         public int Longitude_Degree, Longitude_Minute;
         public char East_West;
         public int Satellites_Used;
-        public float HDPO, Altitude, Geoidal_Sepatarion;
+        public float HDOP, Altitude, Geoidal_Separation;
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ namespace MT2503
     /// </summary>
     public struct GNSS_SATES_INFO
     {
-        public int PRN, Elevation, Azimuth, SingalToNoise;
+        public int PRN, Elevation, Azimuth, SignalToNoise;
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ namespace MT2503
     public unsafe struct GPS_GLONASS_BEIDOU_GSV
     {
         public const int SATES_MAX = 36;
-        public int Total_GPGSV_Staurate, Total_GLGSV_Staurate, Total_BDGSV_Staurate;
+        public int Total_GPGSV_Satellites, Total_GLGSV_Satellites, Total_BDGSV_Satellites;
         public GNSS_SATES_INFO* GpsSatesInfo;
         public GNSS_SATES_INFO* GlSatesInfo;
         public GNSS_SATES_INFO* BdSatesInfo;

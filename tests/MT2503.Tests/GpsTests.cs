@@ -153,7 +153,7 @@ namespace MT2503.Tests
                 using (Driver d = GpsOn())
                 {
                     d.Get<ComboBox>("cbGpsResetMode").SelectedIndex = 1;
-                    d.Click("btRpsResetMode_Click");
+                    d.Click("btGpsResetMode_Click");
                     Assert.Matches("^[0-9]{2}:[0-9]{2}:[0-9]{2}$", d.Text("tbGpsResetTime"));
                     Assert.True(d.Wait(() => d.Module.Said("GPS cold start")));
                 }

@@ -153,7 +153,7 @@ namespace MT2503.Tests
             {
                 using (Driver d = new Driver(new StandIn(), open: false))
                 {
-                    d.Click("MenuItemaHelp_About_Click");
+                    d.Click("MenuItemHelp_About_Click");
                     Assert.Contains("OK: " + d.Form.Text, d.Messages);
                 }
             });
