@@ -34,15 +34,6 @@ namespace MT2503
             string[] sArrayConnConfirm_Reject1 = null, sArrayConnConfirm_Reject2 = null;
             string[] sArrayConnConfirm_Accept1 = null, sArrayConnConfirm_Accept2 = null;
             string[] sArrayEBTCONN1 = null, sArrayEBTCONN2 = null;
-            string[] sArray1, sArray2, sArray3, sArray4, sArray5, sArray6, sArray7, sArray8;
-            sArray1 = null;
-            sArray2 = null;
-            sArray3 = null;
-            sArray4 = null;
-            sArray5 = null;
-            sArray6 = null;
-            sArray7 = null;
-            sArray8 = null;
 
             iByte = 0;
             array = new byte[1024];
@@ -120,12 +111,10 @@ namespace MT2503
                                     /* pair remote device, so Access Request */
                                     listViewBtDeviceWaitDelete.Items.Add(tbArrayField[2].Text);
 
-                                    sArray1 = new string[1];
-                                    sArray1[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_CarriageReturn;
-                                    sArrayEBTPAIRCNF1 = sArray1;
-                                    sArray2 = new string[1];
-                                    sArray2[0] = s_Terminate3;
-                                    sArrayEBTPAIRCNF2 = sArray2;
+                                    sArrayEBTPAIRCNF1 = new string[1];
+                                    sArrayEBTPAIRCNF1[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_CarriageReturn;
+                                    sArrayEBTPAIRCNF2 = new string[1];
+                                    sArrayEBTPAIRCNF2[0] = s_Terminate3;
                                     i_DataValue = CmdProcess(g_iSerialCurrentNum, 0,
                                         sArrayEBTPAIRCNF1, sArrayEBTPAIRCNF2,
                                         null,
@@ -149,12 +138,10 @@ namespace MT2503
                                 }
                                 //insert the new device into the pair list
                                 listViewBtDeviceWaitDelete.Items.Add(tbArrayField[0].Text + " : " + tbArrayField[1].Text + " : " + tbArrayField[3].Text);
-                                sArray3 = new string[1];
-                                sArray3[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
-                                sArrayConnConfirm_Accept1 = sArray3;
-                                sArray4 = new string[1];
-                                sArray4[0] = s_Terminate3;
-                                sArrayConnConfirm_Accept2 = sArray4;
+                                sArrayConnConfirm_Accept1 = new string[1];
+                                sArrayConnConfirm_Accept1[0] = s_AT + s_EBTPAIRCNF + s_Equals + "1" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
+                                sArrayConnConfirm_Accept2 = new string[1];
+                                sArrayConnConfirm_Accept2[0] = s_Terminate3;
                                 i_DataValue = CmdProcess(g_iSerialCurrentNum, 0,
                                     sArrayConnConfirm_Accept1, sArrayConnConfirm_Accept2,
                                     null,
@@ -166,12 +153,10 @@ namespace MT2503
                             }
                             else
                             {
-                                sArray5 = new string[1];
-                                sArray5[0] = s_AT + s_EBTPAIRCNF + s_Equals + "0" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
-                                sArrayConnConfirm_Reject1 = sArray5;
-                                sArray6 = new string[1];
-                                sArray6[0] = s_Terminate3;
-                                sArrayConnConfirm_Reject2 = sArray6;
+                                sArrayConnConfirm_Reject1 = new string[1];
+                                sArrayConnConfirm_Reject1[0] = s_AT + s_EBTPAIRCNF + s_Equals + "0" + s_Comma + s_Quotes + tbArrayField[3].Text + s_Quotes + s_CarriageReturn;
+                                sArrayConnConfirm_Reject2 = new string[1];
+                                sArrayConnConfirm_Reject2[0] = s_Terminate3;
                                 i_DataValue = CmdProcess(g_iSerialCurrentNum, 0,
                                     sArrayConnConfirm_Reject1, sArrayConnConfirm_Reject2,
                                     null,
@@ -193,12 +178,10 @@ namespace MT2503
                                 // when that device is in the list.
                                 listViewBtDeviceWaitDelete.Items[i_AddrCompare].SubItems.Add(tbArrayField[0].Text);
 
-                                sArray7 = new string[1];
-                                sArray7[0] = s_AT + s_EBTCONN + s_Equals + "1" + s_Comma + tbArrayField[1].Text + s_Comma + "4353" + s_Comma + "1" + s_CarriageReturn;
-                                sArrayEBTCONN1 = sArray7;
-                                sArray8 = new string[1];
-                                sArray8[0] = s_Terminate3;
-                                sArrayEBTCONN2 = sArray8;
+                                sArrayEBTCONN1 = new string[1];
+                                sArrayEBTCONN1[0] = s_AT + s_EBTCONN + s_Equals + "1" + s_Comma + tbArrayField[1].Text + s_Comma + "4353" + s_Comma + "1" + s_CarriageReturn;
+                                sArrayEBTCONN2 = new string[1];
+                                sArrayEBTCONN2[0] = s_Terminate3;
                                 i_DataValue = CmdProcess(g_iSerialCurrentNum, 0,
                                         sArrayEBTCONN1, sArrayEBTCONN2,
                                         null,
@@ -239,10 +222,9 @@ namespace MT2503
         /// </summary>
         private int BluetoothTrim(string sRecv, string s_IndexOfByteFirst, string s_IndexOfByteLast, TextBox[] tb_ArrayRecv)
         {
-            int i_DataValue = new int();
             byte[] array = null;
-            int i_SerialStringValueTemp1;
-            int i_SerialStringValueTemp2;
+            int iIndexOfByteFirst;
+            int iIndexOfByteLast;
             string[] sResultBt;
             IEnumerator iterator;
             UTF8Encoding utf8 = null;
@@ -257,19 +239,16 @@ namespace MT2503
             {
                 System.Array.Clear(array, 0, array.Length);
                 array = utf8.GetBytes(sRecv);
-                i_SerialStringValueTemp2 = 0;
-                i_SerialStringValueTemp1 = i_SerialStringValueTemp2;
-
-                i_SerialStringValueTemp1 = sRecv.IndexOf(s_IndexOfByteFirst);
-                if (i_SerialStringValueTemp1 != -1)
+                iIndexOfByteFirst = sRecv.IndexOf(s_IndexOfByteFirst);
+                if (iIndexOfByteFirst != -1)
                 {
-                    i_SerialStringValueTemp2 = sRecv.LastIndexOf(s_IndexOfByteLast);
-                    if (i_SerialStringValueTemp2 != -1)
+                    iIndexOfByteLast = sRecv.LastIndexOf(s_IndexOfByteLast);
+                    if (iIndexOfByteLast != -1)
                     {
                         // If the end marker comes before the tag, the length is negative.
                         // GetString then throws ArgumentOutOfRangeException, the serial timer is
                         // turned back on, and 0 is returned.
-                        sSplitString = utf8.GetString(array, i_SerialStringValueTemp1 + s_IndexOfByteFirst.Length, i_SerialStringValueTemp2 - (i_SerialStringValueTemp1 + s_IndexOfByteFirst.Length));
+                        sSplitString = utf8.GetString(array, iIndexOfByteFirst + s_IndexOfByteFirst.Length, iIndexOfByteLast - (iIndexOfByteFirst + s_IndexOfByteFirst.Length));
                         sResultBt = null;
                         sResultBt = sSplitString.Split(',');
                         try
@@ -296,9 +275,7 @@ namespace MT2503
             {
                 timerSerial.Enabled = true;
             }
-            i_DataValue = iIndex_array;
-
-            return i_DataValue;
+            return iIndex_array;
         }
 
         /// <summary>
@@ -323,43 +300,33 @@ namespace MT2503
         //update bluetooth treenode status
         private void BluetoothActiveStatus(bool bProcessNode)
         {
-            bool b = true;
             TextBox[] TextBoxArray;
-            string[] sArray1, sArray2, sArray3, sArray4;
             string[] sArrayCMD1 = null, sArrayCMD2 = null;
             string[] sArrayCMD3 = null, sArrayCMD4 = null;
             TextBoxArray = null;
-            sArray1 = null;
-            sArray2 = null;
-            sArray3 = null;
-            sArray4 = null;
 
             try
             {
-                sArray1 = new string[1];
-                sArray1[0] = s_AT + s_EBTNAME + "?" + s_CarriageReturn;
-                sArrayCMD1= sArray1;
-                sArray2 = new string[1];
-                sArray2[0] = s_Terminate1;
-                sArrayCMD2 = sArray2;
-                sArray3 = new string[1];
-                sArray3[0] = s_EBTNAME + s_Colon;
-                sArrayCMD3 = sArray3;
-                sArray4 = new string[1];
-                sArray4[0] = s_Terminate1;
-                sArrayCMD4 = sArray4;
+                sArrayCMD1 = new string[1];
+                sArrayCMD1[0] = s_AT + s_EBTNAME + "?" + s_CarriageReturn;
+                sArrayCMD2 = new string[1];
+                sArrayCMD2[0] = s_Terminate1;
+                sArrayCMD3 = new string[1];
+                sArrayCMD3[0] = s_EBTNAME + s_Colon;
+                sArrayCMD4 = new string[1];
+                sArrayCMD4[0] = s_Terminate1;
                 TextBoxArray = new TextBox[1];
                 TextBoxArray[0] = tbBtDevLocalName;
-                int eee = CmdProcess(g_iSerialCurrentNum, 10,
+                int iStatus = CmdProcess(g_iSerialCurrentNum, 10,
                     sArrayCMD1, sArrayCMD2,
                     sArrayCMD3,
                     sArrayCMD4,
                     TextBoxArray);
-                if (bProcessNode == b)
+                if (bProcessNode)
                 {
                     // CmdProcess is treated as successful only when it reports every command as
                     // answered.
-                    if (eee == sArrayCMD1.Length)
+                    if (iStatus == sArrayCMD1.Length)
                     {
                         /* BT has been switched On */
                         if (treeBTNode != null)
@@ -409,33 +376,24 @@ namespace MT2503
             string[] CMDs;
             CMDs = null;
             int iStatus;
-            TextBox[] tbResultsBt3;
-            tbResultsBt3 = null;
-            string[] sCMDsBt3;
-            string[] sCMDsBt4;
-            sCMDsBt3 = null;
-            sCMDsBt4 = null;
-            string[] sResultsBt3;
-            string[] sResultsBt4;
-            sResultsBt3 = null;
-            sResultsBt4 = null;
+            TextBox[] TextBoxArray;
+            TextBoxArray = null;
+            string[] sArrayCMD4;
+            string[] sArrayCMD5;
+            sArrayCMD4 = null;
+            sArrayCMD5 = null;
+            string[] sArrayCMD6;
+            string[] sArrayCMD7;
+            sArrayCMD6 = null;
+            sArrayCMD7 = null;
             string[] sArrayCMD1 = null, sArrayCMD2 = null, sArrayCMD3 = null;
-            string[] sArray1, sArray2, sArray3, sArray4, sArray5, sArray6, sArray7;
-            sArray1 = null;
-            sArray2 = null;
-            sArray3 = null;
-            sArray4 = null;
-            sArray5 = null;
-            sArray6 = null;
-            sArray7 = null;
 
             try
             {
                 CMDs = new string[1];
 
-                sArray1 = new string[1];
-                sArray1[0] = s_Terminate3;
-                sArrayCMD1 = sArray1;
+                sArrayCMD1 = new string[1];
+                sArrayCMD1[0] = s_Terminate3;
                 if (btBluetoothOpen.Text == "●     OFF")
                 {
                     CMDs[0] = s_AT + s_EBTPWR + s_Equals + "1" + s_CarriageReturn;
@@ -478,42 +436,36 @@ namespace MT2503
 
                         // After power-on, the module is made visible and its own address is read.
                         // The result of the visibility command is overwritten and not checked.
-                        sArray2 = new string[1];
-                        sArray2[0] = s_AT + s_EBTVISB + s_Equals + "1" + s_Comma + "0" + s_CarriageReturn;
-                        sArrayCMD2 = sArray2;
-                        sArray3 = new string[1];
-                        sArray3[0] = s_Terminate3;
-                        sArrayCMD3 = sArray3;
+                        sArrayCMD2 = new string[1];
+                        sArrayCMD2[0] = s_AT + s_EBTVISB + s_Equals + "1" + s_Comma + "0" + s_CarriageReturn;
+                        sArrayCMD3 = new string[1];
+                        sArrayCMD3[0] = s_Terminate3;
                         iStatus = CmdProcess(g_iSerialCurrentNum, 10,
                             sArrayCMD2, sArrayCMD3,
                             null,
                             null,
                             null);
-                        sArray4 = new string[1];
-                        sArray4[0] = "AT+EBTADDR?" + s_CarriageReturn;
-                        sCMDsBt3 = sArray4;
-                        sArray5 = new string[1];
-                        sArray5[0] = s_Terminate3;
-                        sCMDsBt4 = sArray5;
-                        sArray6 = new string[1];
-                        sArray6[0] = "+EBTADDR" + s_Colon;
-                        sResultsBt3 = sArray6;
-                        sArray7 = new string[1];
-                        sArray7[0] = s_Terminate3;
-                        sResultsBt4 = sArray7;
-                        tbResultsBt3 = new TextBox[1];
-                        tbResultsBt3[0] = tbBtMacAddr;
+                        sArrayCMD4 = new string[1];
+                        sArrayCMD4[0] = "AT+EBTADDR?" + s_CarriageReturn;
+                        sArrayCMD5 = new string[1];
+                        sArrayCMD5[0] = s_Terminate3;
+                        sArrayCMD6 = new string[1];
+                        sArrayCMD6[0] = "+EBTADDR" + s_Colon;
+                        sArrayCMD7 = new string[1];
+                        sArrayCMD7[0] = s_Terminate3;
+                        TextBoxArray = new TextBox[1];
+                        TextBoxArray[0] = tbBtMacAddr;
 
                         iStatus = CmdProcess(g_iSerialCurrentNum, 10,
-                            sCMDsBt3, sCMDsBt4,
-                            sResultsBt3,
-                            sResultsBt4,
-                            tbResultsBt3);
+                            sArrayCMD4, sArrayCMD5,
+                            sArrayCMD6,
+                            sArrayCMD7,
+                            TextBoxArray);
                         // The address box is rearranged only when the read succeeded. Otherwise it
                         // keeps whatever CmdProcess left in it.
-                        if (iStatus == sCMDsBt3.Length)
+                        if (iStatus == sArrayCMD4.Length)
                         {
-                            BtMacRecvRearrange(tbResultsBt3[0], tbResultsBt3[0]);
+                            BtMacRecvRearrange(TextBoxArray[0], TextBoxArray[0]);
                         }
                     }
                     else if (btBluetoothOpen.Text == "ON      ●")
