@@ -539,7 +539,6 @@ namespace MT2503
         {
             String[] sCommand = new String[1];
 
-            String[] sResponse = new String[1];
             String[] sIdentifier = new String[1];
 
             int hr = 0;
@@ -548,25 +547,22 @@ namespace MT2503
             sCommand = null;
             sIdentifier = null;
             sIdentifier = null;
-            sResponse = null;
 
             try
             {
                 sCommand = new String[1];
 
                 sCommand[0] = s_Dial + tbCallNumber.Text + s_Semicolon + s_CarriageReturn + s_LineFeed;
-                // The command array doubles as the expected-response array passed to CmdProcess.
-                sResponse = sCommand;
                 sIdentifier = new String[1];
                 sIdentifier[0] = s_Terminate3;
 
 
                 // 10 is passed through to CmdProcess as the wait setting for this command.
-                hr = CmdProcess(g_iSerialCurrentNum, 10, sResponse, sIdentifier, null, null, null);
+                hr = CmdProcess(g_iSerialCurrentNum, 10, sCommand, sIdentifier, null, null, null);
 
                 // The call counts as placed only when CmdProcess reports every command in the
                 // batch as done.
-                if (hr == sResponse.Length)
+                if (hr == sCommand.Length)
                 {
                     //update log
                     dtInterval = DateTime.Now;
@@ -596,20 +592,17 @@ namespace MT2503
         {
             String[] sCommand = new String[1];
 
-            String[] sResponse = new String[1];
             String[] sIdentifier = new String[1];
 
             int hr = 0;
             sCommand = null;
             sIdentifier = null;
             sIdentifier = null;
-            sResponse = null;
 
             try
             {
                 sCommand = new String[1];
                 sCommand[0] = s_HangUp + s_CarriageReturn;
-                sResponse = sCommand;
                 sIdentifier = new String[1];
                 sIdentifier[0] = s_Terminate3;
 
@@ -622,11 +615,11 @@ namespace MT2503
                 Switch_TpAnswer(0, -1, false);
 
 
-                hr = CmdProcess(g_iSerialCurrentNum, 10, sResponse, sIdentifier, null, null, null);
+                hr = CmdProcess(g_iSerialCurrentNum, 10, sCommand, sIdentifier, null, null, null);
 
                 // The dial panel returns only after a successful reply. Otherwise the waiting
                 // panel stays visible.
-                if (hr == sResponse.Length)
+                if (hr == sCommand.Length)
                 {
                     gbCallDial.Visible = true;
                     gbCallDialWait.Visible = false;
@@ -646,19 +639,16 @@ namespace MT2503
         {
             String[] sCommand = new String[1];
 
-            String[] sResponse = new String[1];
             String[] sIdentifier = new String[1];
 
             sIdentifier = null;
             sCommand = null;
             sIdentifier = null;
-            sResponse = null;
 
             try
             {
                 sCommand = new String[1];
                 sCommand[0] = s_Answer + s_CarriageReturn;
-                sResponse = sCommand;
                 sIdentifier = new String[1];
                 sIdentifier[0] = s_Terminate3;
 
@@ -685,7 +675,6 @@ namespace MT2503
             String[] sCommand = new String[3];
 
             byte[] ByteCtrlZ = new byte[1];
-            String[] sResponse = new String[3];
             String sCtrlZ = "";
             System.Text.UTF8Encoding csUTF8 = null;
             String[] sIdentifier = new String[3];
@@ -698,7 +687,6 @@ namespace MT2503
             sCtrlZ = null;
             sCommand = null;
             sIdentifier = null;
-            sResponse = null;
 
             try
             {
@@ -719,17 +707,16 @@ namespace MT2503
                 // Ctrl-Z, all in one string.
                 sCommand[2] = s_AT + s_SendMessage + s_Equals + s_Quotes + tbMsgNumber.Text + s_Quotes + s_CarriageReturn + tbMsgContent.Text + sCtrlZ;
 
-                sResponse = sCommand;
                 sIdentifier = new String[3];
                 sIdentifier[0] = s_Terminate3;
                 sIdentifier[1] = s_Terminate3;
                 sIdentifier[2] = s_Terminate3;
 
                 // The longer wait value of 30 allows for network delivery before the final reply.
-                int hr = CmdProcess(g_iSerialCurrentNum, 30, sResponse, sIdentifier, null, null, null);
+                int hr = CmdProcess(g_iSerialCurrentNum, 30, sCommand, sIdentifier, null, null, null);
 
                 // Logs the message only when all three commands succeed.
-                if (hr == sResponse.Length)
+                if (hr == sCommand.Length)
                 {
                     dtInterval = DateTime.Now;
                     tbMsgRecentContact.Text = tbMsgRecentContact.Text + ("Send to   " + tbMsgNumber.Text + s_CarriageReturn + s_LineFeed + "               " + dtInterval + s_CarriageReturn + s_LineFeed);
@@ -935,10 +922,8 @@ namespace MT2503
             int i, hr;
 
             String[] sCommand = new String[6];
-            String[] sResponse = new String[6];
             String[] sIdentifier = new String[6];
 
-            sResponse = null;
             sIdentifier = null;
             sCommand = null;
             sIdentifier = null;
@@ -954,7 +939,6 @@ namespace MT2503
                 sCommand[4] = s_AT + s_EGMR + s_EGMR_GET_FW + s_CarriageReturn;
                 sCommand[5] = "AT+EBTADDR?" + s_CarriageReturn;
 
-                sResponse = sCommand;
 
                 sIdentifier = new String[6];
                 sIdentifier[0] = s_Terminate3;
@@ -1056,7 +1040,6 @@ namespace MT2503
                     {
                         sCommand = new String[1];
                         sCommand[0] = s_AT + s_GsmRadioOff;
-                        sResponse = sCommand;
                         sIdentifier = new String[1];
                         sIdentifier[0] = s_Terminate3;
 
@@ -1086,14 +1069,12 @@ namespace MT2503
         {
             String[] sCommand = new String[1];
             
-            String[] sResponse = new String[1];
             String[] sIdentifier = new String[1];
             String[] sIgnoreKeyword = new String[1];
             String[] sIgnoreWord = new String[1];
 
 			TextBox[] tbOut = new TextBox[1];
 
-            sResponse = null;
             sIdentifier = null;
             sCommand = null;
             sIgnoreKeyword = null;
@@ -1105,7 +1086,6 @@ namespace MT2503
 
                 sCommand = new String[1];
                 sCommand[0] = s_AT  + s_Revision + s_CarriageReturn;
-                sResponse = sCommand;
 
                 sIdentifier = new String[1];
 
@@ -1121,7 +1101,7 @@ namespace MT2503
                 tbOut = new TextBox[1];
                 tbOut[0] = tbRevision;
 
-                int hr = CmdProcess(g_iSerialCurrentNum, 10, sResponse, sIdentifier, sIgnoreKeyword, sIgnoreWord, tbOut);
+                int hr = CmdProcess(g_iSerialCurrentNum, 10, sCommand, sIdentifier, sIgnoreKeyword, sIgnoreWord, tbOut);
             }
             catch (IndexOutOfRangeException)
             {
@@ -1137,9 +1117,7 @@ namespace MT2503
             int i;
             String[] sCommand = new String[1];
 
-            String[] sResponse = new String[1];
             String[] sIdentifier = new String[1];
-            sResponse = null;
             sIdentifier = null;
             sCommand = null;
             sIdentifier = null;
@@ -1148,13 +1126,12 @@ namespace MT2503
             {
                 sCommand = new String[1];
                 sCommand[0] = s_AT + s_CarriageReturn;
-                sResponse = sCommand;
                 sIdentifier = new String[1];
                 sIdentifier[0] = s_Terminate3;
 
                 for (i = 0; i < 5; i++)
                 {
-                    int hr = CmdProcess(g_iSerialCurrentNum, 10, sResponse, sIdentifier, null, null, null);
+                    int hr = CmdProcess(g_iSerialCurrentNum, 10, sCommand, sIdentifier, null, null, null);
 
                     // The retry loop stops at the first reply that CmdProcess counts as complete.
                     if (hr == sCommand.Length)
@@ -1182,12 +1159,10 @@ namespace MT2503
         {
             String[] sCommand = new String[3];
 
-            String[] sResponse = new String[3];
             String[] sIdentifier = new String[3];
 
             int hr;
 
-            sResponse = null;
             sIdentifier = null;
             sCommand = null;
             sIdentifier = null;
@@ -1209,16 +1184,15 @@ namespace MT2503
                     sCommand[1] = s_AT + s_DataAccount + s_Equals + s_PdpAccountId_0 + s_Comma + s_Quotes + "IP" + s_Quotes + s_Comma + s_Quotes + tbAccessPointName.Text + s_Quotes + s_CarriageReturn;
                     sCommand[2] = s_AT + s_PdpOperation + s_PdpActivate + s_Comma + s_PdpAccountId_0 + s_CarriageReturn;
 
-                    sResponse = sCommand;
                     sIdentifier = new String[3];
                     sIdentifier[0] = s_Terminate3;
                     sIdentifier[1] = s_Terminate3;
                     sIdentifier[2] = s_Terminate3;
 
                     // The larger wait value of 50 allows time for network attach and activation.
-                    hr = CmdProcess(g_iSerialCurrentNum, 50, sResponse, sIdentifier, null, null, null);
+                    hr = CmdProcess(g_iSerialCurrentNum, 50, sCommand, sIdentifier, null, null, null);
 
-                    if (hr == sResponse.Length)
+                    if (hr == sCommand.Length)
                     {
                         // Each successful connect makes a new node. It relies on treeModuleNode
                         // existing from an earlier module search.
@@ -1251,16 +1225,15 @@ namespace MT2503
                     sCommand[1] = s_AT + s_PsOperation + s_PsDetach + s_CarriageReturn;
 
 
-                    sResponse = sCommand;
 
                     sIdentifier = new String[2];
                     sIdentifier[0] = s_Terminate3;
                     sIdentifier[1] = s_Terminate3;
 
 
-                    hr = CmdProcess(g_iSerialCurrentNum, 50, sResponse, sIdentifier, null, null, null);
+                    hr = CmdProcess(g_iSerialCurrentNum, 50, sCommand, sIdentifier, null, null, null);
 
-                    if (hr == sResponse.Length)
+                    if (hr == sCommand.Length)
                     {
                         // The null check covers a disconnect when no connect has run in this
                         // session.
