@@ -185,7 +185,7 @@ namespace MT2503
                 linkGpsShowMap.Font = new Font("Calibri", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
                 // LinkLabel draws its link text in LinkColor, cyan here. The whole text is one
                 // link by default, so this dark-blue ForeColor is mostly not what the user sees.
-                linkGpsShowMap.ForeColor = Color.FromArgb(((int)(((Byte)(0)))), ((int)(((Byte)(0)))), ((int)(((Byte)(192)))));
+                linkGpsShowMap.ForeColor = Color.FromArgb(0, 0, 192);
                 linkGpsShowMap.LinkColor = Color.Cyan;
                 // The link at (358, 76) lies over the lower right part of tbGpsCoordinate
                 // (124..433 by 7..97). It is added to the page before that box, so it sits above

@@ -324,7 +324,7 @@ namespace MT2503
                 {
                     pGpsGsa->ucSV[j] = -1;
                 }
-                pGpsGsa->Mode_M = (int)Convert.ToChar(sArrayInput[i]);
+                pGpsGsa->Mode_M = Convert.ToChar(sArrayInput[i]);
 
                 i++;
                 pGpsGsa->Mode_L = Convert.ToChar(sArrayInput[i]);
@@ -373,7 +373,7 @@ namespace MT2503
                 {
                     pGlGsa->GL_ucSV[j] = -1;
                 }
-                pGlGsa->GL_Mode_M = (int)Convert.ToChar(sArrayInput[i]);
+                pGlGsa->GL_Mode_M = Convert.ToChar(sArrayInput[i]);
 
                 i++;
                 pGlGsa->GL_Mode_L = Convert.ToChar(sArrayInput[i]);
@@ -421,7 +421,7 @@ namespace MT2503
                 {
                     pBdGsa->BD_ucSV[j] = -1;
                 }
-                pBdGsa->BD_Mode_M = (int)Convert.ToChar(sArrayInput[i]);
+                pBdGsa->BD_Mode_M = Convert.ToChar(sArrayInput[i]);
 
                 i++;
                 pBdGsa->BD_Mode_L = Convert.ToChar(sArrayInput[i]);
@@ -855,7 +855,6 @@ namespace MT2503
             TextBox[] tboxOut = new TextBox[1];
             
             string sOut = null;
-            string[] sArrayInput = null;
             string[] sArrayIn = null;
             string[] sArrayTerminate = null;
             string[] sArrayDelimit = null;
@@ -875,8 +874,6 @@ namespace MT2503
                             s_Quotes + 
                             s_CarriageReturn;
 
-            sArrayInput = sArrayIn;
-
             sArrayTerminate = new string[1];
             sArrayTerminate[0] = s_Terminate1;
 
@@ -889,14 +886,14 @@ namespace MT2503
             for (j = 0; j < 1; j += 1)
                 tboxOut[j] = new TextBox();
 
-            Int32 iLength = CmdProcess((int)g_iSerialCurrentNum,
+            Int32 iLength = CmdProcess(g_iSerialCurrentNum,
                                       30,
-                                      sArrayInput,
+                                      sArrayIn,
                                       sArrayTerminate,
                                       sArrayDelimit,
                                       sArrayDelay,
                                       tboxOut);
-            if (iLength == sArrayInput.Length)
+            if (iLength == sArrayIn.Length)
             {
                 sArrayOut = null;
                 cArrayTrim = new char[1] { ',' };

@@ -681,8 +681,6 @@ namespace MT2503
 
             DateTime dtInterval;
 
-            byte[] ByteCtrlZ1 = null;
-
             csUTF8 = null;
             sCtrlZ = null;
             sCommand = null;
@@ -693,9 +691,8 @@ namespace MT2503
                 ByteCtrlZ = new byte[1];
                 // Byte 26 is Ctrl-Z, which ends the message body in AT text-mode sending.
                 ByteCtrlZ[0] = 26;
-                ByteCtrlZ1 = ByteCtrlZ;
                 csUTF8 = new System.Text.UTF8Encoding();
-                sCtrlZ = csUTF8.GetString(ByteCtrlZ1);
+                sCtrlZ = csUTF8.GetString(ByteCtrlZ);
 
                 sCommand = new String[3];
 
@@ -1210,8 +1207,8 @@ namespace MT2503
 
 
                         btRegisteration.Text = "ON       ●";
-                        Color BMcolor = Color.Black; btRegisteration.ForeColor = BMcolor; btRegisteration.TextAlign = ContentAlignment.MiddleRight;
-                        BMcolor = Color.Lime; btRegisteration.BackColor = BMcolor;
+                        btRegisteration.ForeColor = Color.Black; btRegisteration.TextAlign = ContentAlignment.MiddleRight;
+                        btRegisteration.BackColor = Color.Lime;
                         toolTipRegisteration.SetToolTip(btRegisteration, "click to destroy GPRS connection");
                         tbAccessPointName.Enabled = false;
 
@@ -1243,8 +1240,8 @@ namespace MT2503
                         }
 
                         btRegisteration.Text = "●      OFF";
-                        Color BMcolor = Color.DimGray; btRegisteration.ForeColor = BMcolor; btRegisteration.TextAlign = ContentAlignment.MiddleLeft;
-                        BMcolor = Color.LightGray; btRegisteration.BackColor = BMcolor;
+                        btRegisteration.ForeColor = Color.DimGray; btRegisteration.TextAlign = ContentAlignment.MiddleLeft;
+                        btRegisteration.BackColor = Color.LightGray;
                         toolTipRegisteration.SetToolTip(btRegisteration, "click to establish GPRS connection");
                         tbAccessPointName.Enabled = true;
 

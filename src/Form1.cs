@@ -356,7 +356,6 @@ namespace MT2503
         // this is a wrap function for CTL_CODE( )
         private uint CTL_CODE(uint DeviceType, uint Function, uint Method, uint Access)
         {
-            uint ctlCode;
             // Packs a Windows device I/O control code: device type in bits 16 and up, access in
             // bits 14-15, function in bits 2-13 and method in bits 0-1. For example,
             // FILE_DEVICE_UNKNOWN (0x22), USB2SER_IOCTL_INDEX (0x800), METHOD_BUFFERED (0) and
@@ -364,8 +363,7 @@ namespace MT2503
             // and Method and Access in 2 bits each, otherwise they spill into the neighbouring
             // fields. The shifts are on uint, so a DeviceType of 0x10000 or more loses its high
             // bits.
-            ctlCode = ((DeviceType << 16) | (Access << 14) | (Function << 2) | (Method));
-            return ctlCode;
+            return ((DeviceType << 16) | (Access << 14) | (Function << 2) | (Method));
         }
 
 
