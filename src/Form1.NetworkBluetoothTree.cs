@@ -218,52 +218,48 @@ namespace MT2503
             string GsmOperatorRegisterSplitStr = ",";
 
             string[] GsmOperatorRegisterTemp = null;
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[4];
-            lpStr_Table_Tx_0[0] =
+            string[] lpStr_Table_Tx = new string[4];
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_OperatorSelection + "?" +
                 s_CarriageReturn;
-            lpStr_Table_Tx_0[1] =
+            lpStr_Table_Tx[1] =
                 s_AT + 
                 s_NetworkRegistration+"=2" +
                 s_CarriageReturn;
-            lpStr_Table_Tx_0[2] =
+            lpStr_Table_Tx[2] =
                 s_AT + 
                 s_NetworkRegistration+"?" +
                 s_CarriageReturn;
-            lpStr_Table_Tx_0[3] =
+            lpStr_Table_Tx[3] =
                 s_AT + 
                 s_SignalQuality + 
                 s_CarriageReturn;
             
 
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[4];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
-            lpStr_Table_Compare_0[1] = s_Terminate3;
-            lpStr_Table_Compare_0[2] = s_Terminate3;
-            lpStr_Table_Compare_0[3] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[4];
+            lpStr_Table_Compare[0] = s_Terminate3;
+            lpStr_Table_Compare[1] = s_Terminate3;
+            lpStr_Table_Compare[2] = s_Terminate3;
+            lpStr_Table_Compare[3] = s_Terminate3;
 
-            string[] lpStr_Table_Rx = null;
-            string[] lpStr_Table_Rx_0 = new string[4];
-            lpStr_Table_Rx_0[0] =
+            string[] lpStr_Table_Rx = new string[4];
+            lpStr_Table_Rx[0] =
                 s_OperatorSelection + s_Colon + s_Space;
             // The format-set command has no reply prefix or terminator to capture, so its slot
             // stays empty and the parse loop skips index 1.
-            lpStr_Table_Rx_0[1] = "";
-            lpStr_Table_Rx_0[2] =
+            lpStr_Table_Rx[1] = "";
+            lpStr_Table_Rx[2] =
                 s_NetworkRegistration + s_Colon + s_Space;
-            lpStr_Table_Rx_0[3] =
+            lpStr_Table_Rx[3] =
                 s_SignalQuality + s_Colon + s_Space;
 
-            string[] lpStr_Table_Terminate = null;
-            string[] lpStr_Table_Terminate_0 = new string[4];
-            lpStr_Table_Terminate_0[0] = s_Terminate3;
-            lpStr_Table_Terminate_0[1] = "";
-            lpStr_Table_Terminate_0[2] = s_Terminate3;
-            lpStr_Table_Terminate_0[3] = s_Terminate3;
+            string[] lpStr_Table_Terminate = new string[4];
+            lpStr_Table_Terminate[0] = s_Terminate3;
+            lpStr_Table_Terminate[1] = "";
+            lpStr_Table_Terminate[2] = s_Terminate3;
+            lpStr_Table_Terminate[3] = s_Terminate3;
 			
 			TextBox [] lpTb_Table = null;
             lpTb_Table = new TextBox[4];
@@ -276,13 +272,6 @@ namespace MT2503
             #region >>RUN CMDPROCESSE
             try
             {
-                lpStr_Table_Tx = lpStr_Table_Tx_0;
-                lpStr_Table_Compare = lpStr_Table_Compare_0;
-                lpStr_Table_Rx = lpStr_Table_Rx_0;
-                lpStr_Table_Terminate = lpStr_Table_Terminate_0;
-
-
-
                 //RESET TEXTBOX BUFFER IN ADVANCE AND ADDNODE
                 Switch_TpGSM(-1, -1, true);
                 if (treeGSMNode != null)
@@ -458,28 +447,24 @@ namespace MT2503
 
 
 
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
-            lpStr_Table_Tx_0[0] =
+            string[] lpStr_Table_Tx = new string[1];
+            lpStr_Table_Tx[0] =
             s_AT + 
             s_OperatorSelection+
             "=?"+
             s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
+            string[] lpStr_Table_Compare = new string[1];
             // The reply is matched on the "(0-2)" and "(0-4)" lists that close the operator list,
             // because the line ends with these lists and not with a single terminator.
-            lpStr_Table_Compare_0[0] = "(0-2)";
+            lpStr_Table_Compare[0] = "(0-2)";
 
-            string[] lpStr_Table_Rx = null;
-            string[] lpStr_Table_Rx_0 = new string[1];
-            lpStr_Table_Rx_0[0] =
+            string[] lpStr_Table_Rx = new string[1];
+            lpStr_Table_Rx[0] =
             s_OperatorSelection + s_Colon + s_Space;
 
-            string[] lpStr_Table_Terminate = null;
-            string[] lpStr_Table_Terminate_0 = new string[1];
-            lpStr_Table_Terminate_0[0] = "(0-4)";
+            string[] lpStr_Table_Terminate = new string[1];
+            lpStr_Table_Terminate[0] = "(0-4)";
 
             TextBox[] lpTb_Table = null;
             lpTb_Table = new TextBox[1];
@@ -493,14 +478,6 @@ namespace MT2503
             #region >>RUN CMDPROCESSE
             try
             {
-                lpStr_Table_Tx = lpStr_Table_Tx_0;
-                lpStr_Table_Compare = lpStr_Table_Compare_0;
-                lpStr_Table_Rx = lpStr_Table_Rx_0;
-                lpStr_Table_Terminate = lpStr_Table_Terminate_0;
-
-
-
-
                 // Get Operator List, disable all object excpet cancel btn   
                 Switch_TpGSM_OpList(0, -1, true);
                 listViewOperatorList.Visible = true;
@@ -613,25 +590,21 @@ namespace MT2503
         {
             int DoIdx = 0;
 
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
-            lpStr_Table_Tx_0[0] =
+            string[] lpStr_Table_Tx = new string[1];
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_EBTINQ + 
                 s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[1];
+            lpStr_Table_Compare[0] = s_Terminate3;
 
 
-            string[] lpStr_Table_Rx = null;
-            string[] lpStr_Table_Rx_0 = new string[1];
-            lpStr_Table_Rx_0[0] = s_EBTINQ + s_Colon;
+            string[] lpStr_Table_Rx = new string[1];
+            lpStr_Table_Rx[0] = s_EBTINQ + s_Colon;
 
-            string[] lpStr_Table_Terminate = null;
-            string[] lpStr_Table_Terminate_0 = new string[1];
-            lpStr_Table_Terminate_0[0] = s_CarriageReturn + s_LineFeed;
+            string[] lpStr_Table_Terminate = new string[1];
+            lpStr_Table_Terminate[0] = s_CarriageReturn + s_LineFeed;
 
 
             TextBox[] lpTb_Table = null;
@@ -648,10 +621,6 @@ namespace MT2503
             #region >>RUN CMDPROCESSE
             try
             {
-                lpStr_Table_Tx = lpStr_Table_Tx_0;
-                lpStr_Table_Compare = lpStr_Table_Compare_0;
-                lpStr_Table_Rx = lpStr_Table_Rx_0;
-                lpStr_Table_Terminate = lpStr_Table_Terminate_0;
                 
                 
                 if (btBtGetDevicesList.Text == "Get  Device  List")
@@ -678,11 +647,11 @@ namespace MT2503
                             // BluetoothTrim gets a complete line to split into the six field
                             // boxes.
                             BluetoothTrim(
-                                lpStr_Table_Rx_0[0] +
+                                lpStr_Table_Rx[0] +
                                 lpTb_Table[0].Text +
-                                lpStr_Table_Terminate_0[0],
-                                lpStr_Table_Rx_0[0],
-                                lpStr_Table_Terminate_0[0],
+                                lpStr_Table_Terminate[0],
+                                lpStr_Table_Rx[0],
+                                lpStr_Table_Terminate[0],
                                 lpTb_Fields);    
 
                             // Field 0 is passed as both source and destination, so the address is
@@ -718,19 +687,15 @@ namespace MT2503
         /// </summary>
         private void Cancel_Query_Bluetooth_devices()
         {
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
-            lpStr_Table_Tx_0[0] =
+            string[] lpStr_Table_Tx = new string[1];
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_EBTINQC + 
                 s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[1];
+            lpStr_Table_Compare[0] = s_Terminate3;
 
-            lpStr_Table_Tx = lpStr_Table_Tx_0;
-            lpStr_Table_Compare = lpStr_Table_Compare_0;
 
 
             int SheetIndex = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
@@ -745,22 +710,18 @@ namespace MT2503
             {
                 #region >>RUN EBTNAMAE
 
-                string[] lpStr_Table_Tx = null;
-                string[] lpStr_Table_Tx_0 = new string[1];
-                lpStr_Table_Tx_0[0] =
+                string[] lpStr_Table_Tx = new string[1];
+                lpStr_Table_Tx[0] =
                     s_AT +
                     s_EBTNAME+
                     "="+
                     tbBtDevLocalName.Text + 
                     s_CarriageReturn;
 
-                string[] lpStr_Table_Compare = null;
-                string[] lpStr_Table_Compare_0 = new string[1];
-                lpStr_Table_Compare_0[0] = s_Terminate3;
+                string[] lpStr_Table_Compare = new string[1];
+                lpStr_Table_Compare[0] = s_Terminate3;
 
 
-                lpStr_Table_Tx = lpStr_Table_Tx_0;
-                lpStr_Table_Compare = lpStr_Table_Compare_0;
                 #endregion
 
                 // A running search is stopped before renaming, so the rename command is not sent
@@ -880,11 +841,10 @@ namespace MT2503
         {
             #region >> RUN EBTPAR
 
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
+            string[] lpStr_Table_Tx = new string[1];
             // The pair command uses the address that was rearranged when the item was
             // right-clicked. The trailing "5" is part of the command as sent.
-            lpStr_Table_Tx_0[0] =
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_EBTPAIR + 
                 s_Equals + 
@@ -893,12 +853,9 @@ namespace MT2503
                 "5" + 
                 s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[1];
+            lpStr_Table_Compare[0] = s_Terminate3;
 
-            lpStr_Table_Tx = lpStr_Table_Tx_0;
-            lpStr_Table_Compare = lpStr_Table_Compare_0;
 
             #endregion
 
@@ -960,11 +917,10 @@ namespace MT2503
             // right-clicked address.
             BtMacSendRearrange(s_listItemBtDeviceDelete);
 
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
+            string[] lpStr_Table_Tx = new string[1];
             // The profile code sent here, 4383, is added as a sub-item to the matching row when
             // the connect succeeds.
-            lpStr_Table_Tx_0[0] =
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_EBTCONN + 
                 s_Equals + 
@@ -977,13 +933,10 @@ namespace MT2503
                 "1"  +
                 s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[1];
+            lpStr_Table_Compare[0] = s_Terminate3;
             
             
-            lpStr_Table_Tx = lpStr_Table_Tx_0;
-            lpStr_Table_Compare = lpStr_Table_Compare_0;
 
             int SheetIndex = CmdProcess(g_iSerialCurrentNum, 0, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
             if (SheetIndex == lpStr_Table_Tx.Length)
@@ -1012,12 +965,11 @@ namespace MT2503
 
             BtMacSendRearrange(s_listItemBtDeviceDelete);
 
-            string[] lpStr_Table_Tx = null;
-            string[] lpStr_Table_Tx_0 = new string[1];
+            string[] lpStr_Table_Tx = new string[1];
             // The profile code sent here, 4353, is added as a sub-item to the matching row when
             // the connect succeeds. This command is given 50 as its wait, where the other connect
             // is given 0.
-            lpStr_Table_Tx_0[0] =
+            lpStr_Table_Tx[0] =
                 s_AT + 
                 s_EBTCONN + 
                 s_Equals + 
@@ -1030,13 +982,10 @@ namespace MT2503
                 "0"  +
                 s_CarriageReturn;
 
-            string[] lpStr_Table_Compare = null;
-            string[] lpStr_Table_Compare_0 = new string[1];
-            lpStr_Table_Compare_0[0] = s_Terminate3;
+            string[] lpStr_Table_Compare = new string[1];
+            lpStr_Table_Compare[0] = s_Terminate3;
             
             
-            lpStr_Table_Tx = lpStr_Table_Tx_0;
-            lpStr_Table_Compare = lpStr_Table_Compare_0;
 
             int SheetIndex = CmdProcess(g_iSerialCurrentNum, 50, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
             if (SheetIndex == lpStr_Table_Tx.Length)
