@@ -477,34 +477,26 @@ namespace MT2503
 
                 for (i = 0; i < (iSegmet - 3) / 4; i++)
                 {
-                    int j_1;
                     if (sArrayInput[i * 4 + 3] == "")
-                        j_1 = -1;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].PRN = -1;
                     else
-                        j_1 = Convert.ToInt32(sArrayInput[i * 4 + 3]);
-                    pGpsGsv->GpsSatesInfo[i + z * 4].PRN = j_1;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].PRN = Convert.ToInt32(sArrayInput[i * 4 + 3]);
 
 
-                    int j_2;
                     if (sArrayInput[i * 4 + 4] == "")
-                        j_2 = -1;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].Elevation = -1;
                     else
-                        j_2 = Convert.ToInt32(sArrayInput[i * 4 + 4]);
-                    pGpsGsv->GpsSatesInfo[i + z * 4].Elevation = j_2;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].Elevation = Convert.ToInt32(sArrayInput[i * 4 + 4]);
 
-                    int j_3;
                     if (sArrayInput[i * 4 + 5] == "")
-                        j_3 = -1;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].Azimuth = -1;
                     else
-                        j_3 = Convert.ToInt32(sArrayInput[i * 4 + 5]);
-                    pGpsGsv->GpsSatesInfo[i + z * 4].Azimuth = j_3;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].Azimuth = Convert.ToInt32(sArrayInput[i * 4 + 5]);
 
-                    int j_4;
                     if (sArrayInput[i * 4 + 6] == "")
-                        j_4 = -1;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].SignalToNoise = -1;
                     else
-                        j_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                    pGpsGsv->GpsSatesInfo[i + z * 4].SignalToNoise = j_4;
+                        pGpsGsv->GpsSatesInfo[i + z * 4].SignalToNoise = Convert.ToInt32(sArrayInput[i * 4 + 6]);
                 }
             }
             catch (System.FormatException) { }
@@ -528,34 +520,26 @@ namespace MT2503
 
             for (i = 0; i < (iSegmet - 3) / 4; i++)
             {
-                int i_1;
                 if (sArrayInput[i * 4 + 3] == "")
-                    i_1 = -1;
+                    pGlGsv->GlSatesInfo[i + z * 4].PRN = -1;
                 else
-                    i_1 = Convert.ToInt32(sArrayInput[i * 4 + 3]);
-                pGlGsv->GlSatesInfo[i + z * 4].PRN = i_1;
+                    pGlGsv->GlSatesInfo[i + z * 4].PRN = Convert.ToInt32(sArrayInput[i * 4 + 3]);
 
 
-                int i_2;
                 if (sArrayInput[i * 4 + 4] == "")
-                    i_2 = -1;
+                    pGlGsv->GlSatesInfo[i + z * 4].Elevation = -1;
                 else
-                    i_2 = Convert.ToInt32(sArrayInput[i * 4 + 4]);
-                pGlGsv->GlSatesInfo[i + z * 4].Elevation = i_2;
+                    pGlGsv->GlSatesInfo[i + z * 4].Elevation = Convert.ToInt32(sArrayInput[i * 4 + 4]);
 
-                int i_3;
                 if (sArrayInput[i * 4 + 5] == "")
-                    i_3 = -1;
+                    pGlGsv->GlSatesInfo[i + z * 4].Azimuth = -1;
                 else
-                    i_3 = Convert.ToInt32(sArrayInput[i * 4 + 5]);
-                pGlGsv->GlSatesInfo[i + z * 4].Azimuth = i_3;
+                    pGlGsv->GlSatesInfo[i + z * 4].Azimuth = Convert.ToInt32(sArrayInput[i * 4 + 5]);
 
-                int i_4;
                 if (sArrayInput[i * 4 + 6] == "")
-                    i_4 = -1;
+                    pGlGsv->GlSatesInfo[i + z * 4].SignalToNoise = -1;
                 else
-                    i_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                pGlGsv->GlSatesInfo[i + z * 4].SignalToNoise = i_4;
+                    pGlGsv->GlSatesInfo[i + z * 4].SignalToNoise = Convert.ToInt32(sArrayInput[i * 4 + 6]);
             }
         }
 
@@ -576,34 +560,26 @@ namespace MT2503
 
             for (i = 0; i < (iSegmet - 3) / 4; i++)
             {
-                int i_1;
                 if (sArrayInput[i * 4 + 3] == "")
-                    i_1 = -1;
+                    pBdGsv->BdSatesInfo[i + z * 4].PRN = -1;
                 else
-                    i_1 = Convert.ToInt32(sArrayInput[i * 4 + 3]);
-                pBdGsv->BdSatesInfo[i + z * 4].PRN = i_1;
+                    pBdGsv->BdSatesInfo[i + z * 4].PRN = Convert.ToInt32(sArrayInput[i * 4 + 3]);
 
 
-                int i_2;
                 if (sArrayInput[i * 4 + 4] == "")
-                    i_2 = -1;
+                    pBdGsv->BdSatesInfo[i + z * 4].Elevation = -1;
                 else
-                    i_2 = Convert.ToInt32(sArrayInput[i * 4 + 4]);
-                pBdGsv->BdSatesInfo[i + z * 4].Elevation = i_2;
+                    pBdGsv->BdSatesInfo[i + z * 4].Elevation = Convert.ToInt32(sArrayInput[i * 4 + 4]);
 
-                int i_3;
                 if (sArrayInput[i * 4 + 5] == "")
-                    i_3 = -1;
+                    pBdGsv->BdSatesInfo[i + z * 4].Azimuth = -1;
                 else
-                    i_3 = Convert.ToInt32(sArrayInput[i * 4 + 5]);
-                pBdGsv->BdSatesInfo[i + z * 4].Azimuth = i_3;
+                    pBdGsv->BdSatesInfo[i + z * 4].Azimuth = Convert.ToInt32(sArrayInput[i * 4 + 5]);
 
-                int i_4;
                 if (sArrayInput[i * 4 + 6] == "")
-                    i_4 = -1;
+                    pBdGsv->BdSatesInfo[i + z * 4].SignalToNoise = -1;
                 else
-                    i_4 = Convert.ToInt32(sArrayInput[i * 4 + 6]);
-                pBdGsv->BdSatesInfo[i + z * 4].SignalToNoise = i_4;
+                    pBdGsv->BdSatesInfo[i + z * 4].SignalToNoise = Convert.ToInt32(sArrayInput[i * 4 + 6]);
             }
         }
 
