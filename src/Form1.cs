@@ -11,8 +11,6 @@ namespace MT2503
     public partial class Form1 : Form
     {
 
-
-
         private TabControl tcSerialInformation;
         private TabControl tcSerialSetting;
         private TabControl tcGPRS;
@@ -28,7 +26,6 @@ namespace MT2503
         private TabPage tpGpsPosition;
         private TabPage tpSatellites;
         
-
         private Label labPortNumber;
         private Label labBaudRate;
         private Label labDataBits;
@@ -46,7 +43,6 @@ namespace MT2503
         private Label labIMEI;
         private Label labGsmRadio;
 
-
         private System.Windows.Forms.TextBox tbProductSerialNumber;
         private System.Windows.Forms.TextBox tbManufacturer;
         private System.Windows.Forms.TextBox tbModel;
@@ -61,7 +57,6 @@ namespace MT2503
         private Label labNetworkLocationAreaCode;
         private Label labNetworkCellId;
 
-
         private System.Windows.Forms.ToolTip toolTipRegisteration;
         private GroupBox gbOperatorList;
         private System.Windows.Forms.ColumnHeader clmOperatorListName;
@@ -74,8 +69,6 @@ namespace MT2503
         private System.Windows.Forms.ToolTip toolTipGpsNmeaOpen;
         private System.Windows.Forms.ComboBox cbGpsTimeZone;
         private System.Windows.Forms.ToolTip toolTipGpsOpen;
-
-
 
         private System.Windows.Forms.ToolTip toolTipBtGetDevicesList;
         private System.Windows.Forms.Button btBluetoothOpen;
@@ -125,23 +118,6 @@ namespace MT2503
         private TextBox[] tbArrayUserCmd;
         private SaveFileDialog[] DialogArraySaveUserCmdFile;
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private System.Windows.Forms.TreeNode treeModuleNode;
         private System.Windows.Forms.TreeNode treeGSMNode;
         private System.Windows.Forms.TreeNode treeGPSNode;
@@ -149,48 +125,10 @@ namespace MT2503
         private System.IO.FileStream LogFile;        // logfile file
         private System.IO.StreamWriter LogWriter;    // logfile stream
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private int g_iSerialTotalNum;
         private int g_iSerialCurrentNum;
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         private System.Windows.Forms.Label labNetworkRssi;
-
 
         private System.Windows.Forms.Label labGpsPositioning;
         private System.Windows.Forms.Label labGpsStatus;
@@ -283,13 +221,6 @@ namespace MT2503
         int g_iCnt100ms;
         int g_iCnt1000ms;
 
-
-
-
-
-
-
-
         public Form1()
         {
             try
@@ -303,8 +234,6 @@ namespace MT2503
 
                 g_iBtPairTout100ms = 0;
                 
-
-
                 #endregion
 
                 // Set to -1 before any tab is initialised, so code that runs during initialisation
@@ -314,7 +243,6 @@ namespace MT2503
                 // The port count returned here is passed to Init_TpSerialSetting, so the serial
                 // tree must be built before the serial setting pages.
                 g_iSerialTotalNum = Init_SerialTreeNode();          // tree Serial node <=> Port
-
 
                 // Builds one set of serial setting controls per port found in the tree.
                 Init_TpSerialSetting(g_iSerialTotalNum);
@@ -332,9 +260,7 @@ namespace MT2503
                 Init_TpGpsSatellites();
                 Init_TpGprsSntp();
 
-
                 Init_TpBtManage();
-
 
                 // The device information tabs stay disabled until a module is opened, so no AT
                 // command page can be used before a port exists.
@@ -351,8 +277,6 @@ namespace MT2503
             }
         }
 
-
-
         // this is a wrap function for CTL_CODE( )
         private uint CTL_CODE(uint DeviceType, uint Function, uint Method, uint Access)
         {
@@ -365,7 +289,6 @@ namespace MT2503
             // bits.
             return ((DeviceType << 16) | (Access << 14) | (Function << 2) | (Method));
         }
-
 
     }
 }
