@@ -31,7 +31,6 @@ namespace MT2503
             // Data bits are fixed at eight. This matches the read-only "8" shown in
             // tbArrayDatabits, and there is no control the user can change.
             Databits Temp_PortSettingDatabits = Databits.Eight;
-            bool Temp_PortSettingState;
 
 
             #region "BaudRate Mapping"
@@ -124,11 +123,10 @@ namespace MT2503
 
             // Applies all four settings in one call. The return value is passed to the caller
             // unchanged.
-            Temp_PortSettingState = objectCOM[g_iSerialCurrentNum].SetComPortState(Temp_PortSettingBaudrate,
-                                                                                   Temp_PortSettingDatabits,
-                                                                                   Temp_PortSettingParity,
-                                                                                   Temp_PortSettingStopbits);
-            return Temp_PortSettingState;
+            return objectCOM[g_iSerialCurrentNum].SetComPortState(Temp_PortSettingBaudrate,
+                                                                  Temp_PortSettingDatabits,
+                                                                  Temp_PortSettingParity,
+                                                                  Temp_PortSettingStopbits);
         }
 
         /// <summary>
@@ -139,30 +137,26 @@ namespace MT2503
         bool SetComTimeout()
         {
 
-            bool Temp_PortTimeoutState;
             int Temp_PortTimeoutScanInterval;
             int Temp_PortTimeoutWriteTotal;
             int Temp_PortTimeoutReadTotal;
             //Set SerialPort Timeout
             #region "Timeout Mapping"
-            Temp_PortTimeoutReadTotal = Convert.ToInt32(nudArrayTimeout[g_iSerialCurrentNum].Text.ToString());
+            Temp_PortTimeoutReadTotal = Convert.ToInt32(nudArrayTimeout[g_iSerialCurrentNum].Text);
             // Convert.ToInt32 parses the displayed text. NumericUpDown clamps that text to its 50
             // to 10000 range, so a non-numeric value should not reach this point under normal use.
-            Temp_PortTimeoutWriteTotal = Convert.ToInt32(nudArrayTimeout[g_iSerialCurrentNum].Text.ToString());
-            Temp_PortTimeoutScanInterval = Convert.ToInt32(nudArrayScanInterval[g_iSerialCurrentNum].Text.ToString());
+            Temp_PortTimeoutWriteTotal = Convert.ToInt32(nudArrayTimeout[g_iSerialCurrentNum].Text);
+            Temp_PortTimeoutScanInterval = Convert.ToInt32(nudArrayScanInterval[g_iSerialCurrentNum].Text);
 
             #endregion
 
             // The arguments are, in order, the scan interval, the read total, 0, the write total,
             // and 0. The two zero arguments sit in fixed positions of SetComPortTimeout.
-            Temp_PortTimeoutState = objectCOM[g_iSerialCurrentNum].SetComPortTimeout(Temp_PortTimeoutScanInterval,
-                                                                                     Temp_PortTimeoutReadTotal,
-                                                                                     0,
-                                                                                     Temp_PortTimeoutWriteTotal,
-                                                                                     0);
-
-
-            return Temp_PortTimeoutState;
+            return objectCOM[g_iSerialCurrentNum].SetComPortTimeout(Temp_PortTimeoutScanInterval,
+                                                                    Temp_PortTimeoutReadTotal,
+                                                                    0,
+                                                                    Temp_PortTimeoutWriteTotal,
+                                                                    0);
         }
 
         /// <summary>
@@ -240,11 +234,11 @@ namespace MT2503
                     // Clearing the buffer changes nothing, because GetBytes on the next line
                     // replaces the array with a new one.
                     System.Array.Clear(bytePortName, 0, bytePortName.Length);
-                    bytePortName = encoding.GetBytes(strCOMList[i].ToString());
+                    bytePortName = encoding.GetBytes(strCOMList[i]);
                     // Takes the trailing digits of the port name as the port number, so "COM12"
                     // gives "12" and "/dev/ttyUSB1" gives "1". A name that ends in no digit
                     // makes Convert.ToInt32 throw here, and nothing in this method catches that.
-                    strCOMNumber = System.Text.RegularExpressions.Regex.Match(strCOMList[i].ToString(), "[0-9]+$").Value;
+                    strCOMNumber = System.Text.RegularExpressions.Regex.Match(strCOMList[i], "[0-9]+$").Value;
 
                     #region "Instance For Port"
                     // The port number parsed from the name is what the ComPort instance is opened
@@ -255,8 +249,8 @@ namespace MT2503
                     #region "Tree and TabPage UI Initial"    
                     
                     treeArraySerialNode[i] = new TreeNode();
-                    treeArraySerialNode[i].Text = strCOMList[i].ToString();
-                    treeArraySerialNode[i].Name = strCOMList[i].ToString();
+                    treeArraySerialNode[i].Text = strCOMList[i];
+                    treeArraySerialNode[i].Name = strCOMList[i];
                     treeArraySerialNode[i].ImageIndex = 1;
                     treeArraySerialNode[i].SelectedImageIndex = 1;
                     // Every port node shares the same context menu. The clicked node is what tells

@@ -214,7 +214,7 @@ namespace MT2503
         {
             GNSS_GGA* pGnssGga = (GNSS_GGA*)pGNGGA;
 
-            float fLatitudeTMP;
+            float fCoordinateTMP;
             int i;
             MT2503_CFG* pMt2503Cfg = (MT2503_CFG*)pMT2503;
 
@@ -251,23 +251,23 @@ namespace MT2503
 
                                 break;
                             case 1:
-                                fLatitudeTMP = (float)Convert.ToDouble(sArrayInput[i]);
-                                pGnssGga->Latitude_Decimal = fLatitudeTMP;
-                                pGnssGga->Latitude = (float)((int)(fLatitudeTMP / 100d) + (fLatitudeTMP % 100f) / 60d);
-                                pGnssGga->Latitude_Degree = (int)(fLatitudeTMP / 100d);
-                                pGnssGga->Latitude_Minute = (int)(fLatitudeTMP % 100f);
-                                pGnssGga->Latitude_Second = (float)((fLatitudeTMP % 1f) * 60d);
+                                fCoordinateTMP = (float)Convert.ToDouble(sArrayInput[i]);
+                                pGnssGga->Latitude_Decimal = fCoordinateTMP;
+                                pGnssGga->Latitude = (float)((int)(fCoordinateTMP / 100d) + (fCoordinateTMP % 100f) / 60d);
+                                pGnssGga->Latitude_Degree = (int)(fCoordinateTMP / 100d);
+                                pGnssGga->Latitude_Minute = (int)(fCoordinateTMP % 100f);
+                                pGnssGga->Latitude_Second = (float)((fCoordinateTMP % 1f) * 60d);
                                 break;
                             case 2:
                                 pGnssGga->North_South = Convert.ToChar(sArrayInput[i]);
                                 break;
                             case 3:
-                                fLatitudeTMP = (float)Convert.ToDouble(sArrayInput[i]);
-                                pGnssGga->Longitude_Decimal = fLatitudeTMP;
-                                pGnssGga->Longitude = (float)((int)(fLatitudeTMP / 100d) + (fLatitudeTMP % 100f) / 60d);
-                                pGnssGga->Longitude_Degree = (int)(fLatitudeTMP / 100d);
-                                pGnssGga->Longitude_Minute = (int)(fLatitudeTMP % 100f);
-                                pGnssGga->Longitude_Second = (float)((fLatitudeTMP % 1f) * 60d);
+                                fCoordinateTMP = (float)Convert.ToDouble(sArrayInput[i]);
+                                pGnssGga->Longitude_Decimal = fCoordinateTMP;
+                                pGnssGga->Longitude = (float)((int)(fCoordinateTMP / 100d) + (fCoordinateTMP % 100f) / 60d);
+                                pGnssGga->Longitude_Degree = (int)(fCoordinateTMP / 100d);
+                                pGnssGga->Longitude_Minute = (int)(fCoordinateTMP % 100f);
+                                pGnssGga->Longitude_Second = (float)((fCoordinateTMP % 1f) * 60d);
                                 break;
                             case 4:
                                 pGnssGga->East_West = Convert.ToChar(sArrayInput[i]);
