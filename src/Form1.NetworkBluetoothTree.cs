@@ -58,18 +58,18 @@ namespace MT2503
 
             try
             {
-                int SheetIndex = 0;
+                int iResult = 0;
 
                 // Each index in the Tx, Compare, Rx and Terminate tables describes one command;
                 // the reply text for command k lands in lpTb_Table[k], so all the tables must have
                 // the same length.
-                SheetIndex = CmdProcess(g_iSerialCurrentNum, 3, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
+                iResult = CmdProcess(g_iSerialCurrentNum, 3, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
 
 
                 // CmdProcess reports success by returning the count of commands it completed;
                 // anything short of the table length is a failure and resets the UI to the OFF
                 // state.
-                if (SheetIndex == lpStr_Table_Tx.Length)
+                if (iResult == lpStr_Table_Tx.Length)
                 {
                     #region >>Filter Out Pattern[#+CGACT: 1,1]
                     byte[] GPRSbyte = null;
@@ -279,12 +279,12 @@ namespace MT2503
                     treeModuleNode.Nodes.Remove(treeGSMNode);
                 }
 
-                int SheetIndex = 0;
+                int iResult = 0;
 
-                SheetIndex = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
+                iResult = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
 
 
-                if (SheetIndex == lpStr_Table_Tx.Length)
+                if (iResult == lpStr_Table_Tx.Length)
                 {
                     #region >>Parse GsmRegiOpName GsmRegiOpMode GsmNetworkLocationAreaCode and GsmNetworkCellId
 
@@ -485,11 +485,11 @@ namespace MT2503
                 //Show Waitting MessageBox while Get Operator List in progress
                 MessageBox.Show("Please wait ...");
 
-                int SheetIndex = 0;
-                SheetIndex = CmdProcess(g_iSerialCurrentNum, 200, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
+                int iResult = 0;
+                iResult = CmdProcess(g_iSerialCurrentNum, 200, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
 
 
-                if (SheetIndex == lpStr_Table_Tx.Length)
+                if (iResult == lpStr_Table_Tx.Length)
                 {
                     #region >>Parse num, operator name, operator mode and operator numeric
 
@@ -626,9 +626,9 @@ namespace MT2503
                 if (btBtGetDevicesList.Text == "Get  Device  List")
                 {
                     //必会进入if检测，因为text默认是它，除非文字修改
-                    int SheetIndex = CmdProcess(g_iSerialCurrentNum, 20, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
+                    int iResult = CmdProcess(g_iSerialCurrentNum, 20, lpStr_Table_Tx, lpStr_Table_Compare, lpStr_Table_Rx, lpStr_Table_Terminate, lpTb_Table);
 
-                    if (SheetIndex == lpStr_Table_Tx.Length)
+                    if (iResult == lpStr_Table_Tx.Length)
                     {
                         btBtGetDevicesList.Text = "Cancel  Query  Device";
                         listViewBtDeviceWaitPair.Items.Clear();
@@ -698,7 +698,7 @@ namespace MT2503
 
 
 
-            int SheetIndex = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
+            int iResult = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
             btBtGetDevicesList.Text = "Get  Device  List";
             toolTipBtGetDevicesList.SetToolTip(this.btBtGetDevicesList, "click to query Bluetooth devices");
 
@@ -741,7 +741,7 @@ namespace MT2503
                 }
                 else
                 {
-                    int SheetIndex = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
+                    int iResult = CmdProcess(g_iSerialCurrentNum, 10, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
 
                     BluetoothActiveStatus(false);
 
@@ -869,7 +869,7 @@ namespace MT2503
                 // wait argument.
                 Cancel_Query_Bluetooth_devices();
 
-                int SheetIndex = CmdProcess(g_iSerialCurrentNum, 0, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
+                int iResult = CmdProcess(g_iSerialCurrentNum, 0, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
             }
             catch (System.IndexOutOfRangeException ex) { }
             #endregion
@@ -887,13 +887,13 @@ namespace MT2503
             tbExchange.Text = s_listItemBtDeviceDelete;
             // BtMacCompare returns the row index of the matching address, or -1 when no row
             // matches.
-            int SheetIndex=BtMacCompare(tbExchange);
+            int iResult=BtMacCompare(tbExchange);
             #endregion
             #region>>delete from waitDevicesPair
             
-            if (-1 != SheetIndex)
+            if (-1 != iResult)
             {
-                listViewBtDeviceWaitDelete.Items.RemoveAt(SheetIndex);
+                listViewBtDeviceWaitDelete.Items.RemoveAt(iResult);
             }
             #endregion
 
@@ -938,15 +938,15 @@ namespace MT2503
             
             
 
-            int SheetIndex = CmdProcess(g_iSerialCurrentNum, 0, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
-            if (SheetIndex == lpStr_Table_Tx.Length)
+            int iResult = CmdProcess(g_iSerialCurrentNum, 0, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
+            if (iResult == lpStr_Table_Tx.Length)
             {
                 tbExchange.Text = s_listItemBtDeviceDelete;
-                SheetIndex=BtMacCompare(tbExchange);
+                iResult=BtMacCompare(tbExchange);
 
-                if (-1 != SheetIndex)
+                if (-1 != iResult)
                 {
-                    listViewBtDeviceWaitDelete.Items[SheetIndex].SubItems.Add("4383");
+                    listViewBtDeviceWaitDelete.Items[iResult].SubItems.Add("4383");
                 }
             }
             #endregion
@@ -987,15 +987,15 @@ namespace MT2503
             
             
 
-            int SheetIndex = CmdProcess(g_iSerialCurrentNum, 50, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
-            if (SheetIndex == lpStr_Table_Tx.Length)
+            int iResult = CmdProcess(g_iSerialCurrentNum, 50, lpStr_Table_Tx, lpStr_Table_Compare, null, null, null);
+            if (iResult == lpStr_Table_Tx.Length)
             {
                 tbExchange.Text = s_listItemBtDeviceDelete;
-                SheetIndex=BtMacCompare(tbExchange);
+                iResult=BtMacCompare(tbExchange);
 
-                if (-1 != SheetIndex)
+                if (-1 != iResult)
                 {
-                    listViewBtDeviceWaitDelete.Items[SheetIndex].SubItems.Add("4353");
+                    listViewBtDeviceWaitDelete.Items[iResult].SubItems.Add("4353");
                 }
             }
             #endregion
