@@ -848,7 +848,7 @@ namespace MT2503
             {
                 //**********************************************************
                 //Switch : ALL_Enable.
-                tcDeviceInfo.Enabled = i_bEnable ? false : true;
+                tcDeviceInfo.Enabled = !i_bEnable;
             }
             catch (System.IndexOutOfRangeException)
             {
@@ -932,11 +932,10 @@ namespace MT2503
                                 && tb_ArrayRecv != null)
                             {
                                 int iIndexOfByteLast = 0;
-                                int iIndexOfByteFirst = iIndexOfByteLast;
                                 // The value starts right after the first occurrence of the start
                                 // marker. It ends at the last occurrence of the end marker found
                                 // anywhere in the reply.
-                                iIndexOfByteFirst = s_Recv.IndexOf(s_ArrayIndexOfByteFirst[iIdx2]);
+                                int iIndexOfByteFirst = s_Recv.IndexOf(s_ArrayIndexOfByteFirst[iIdx2]);
                                 
                                 if (iIndexOfByteFirst != -1)
                                 {
